@@ -208,6 +208,7 @@ namespace edaxGUI
                 case "4": hint4.Checked = true; break;
                 case "64": hintAll.Checked = true; break;
                 default:
+                    hintNum = "4";
                     hint4.Checked = true;
                     Settei.setHintNum("4");
                     break;

@@ -879,5 +879,56 @@ namespace edaxGUI {
                 p.StandardInput.WriteLine("hint " + hintNum.ToString());
             }
         }
+
+        /// <summary>
+        /// Reads the replies already waiting on a process that has no async reader: turn is taken
+        /// from the last one-line position, and a game-over line sets flgGameOver.
+        /// </summary>
+        public static void show(Process p, ref int turn, ref string kifu, ref bool flgGameOver) {
+            while (p.StandardOutput.Peek() != -1)
+            {
+                string outPut = p.StandardOutput.ReadLine();
+                if (outPut == null)
+                {
+                    break;
+                }
+                if (outPut.IndexOf("*** Game Over ***") != -1)
+                {
+                    flgGameOver = true;
+                }
+                else if (outPut.Length == 66 && outPut[64] == ' ')
+                {
+                    turn = outPut[65] == '*' ? EdaxConst.TURN_BLACK : EdaxConst.TURN_WHITE;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Sends "hint N" and reads its search block synchronously. Returns per square the score
+        /// text, with ":book" appended on book lines, and null where no line names the square.
+        /// </summary>
+        public static string[] hint(int hintNum, Process p) {
+            string[] hint = new string[64];
+            p.StandardInput.WriteLine("hint " + hintNum.ToString());
+            int separators = 0;
+            while (separators < 2)
+            {
+                string outPut = p.StandardOutput.ReadLine();
+                if (outPut == null)
+                {
+                    break;
+                }
+                if (outPut.IndexOf("------+") != -1)
+                {
+                    separators++;
+                }
+                else if (separators == 1 && outPut.Length >= 75)
+                {
+                    string score = outPut.Substring(8, 3).Trim();
+                    hint[Util.ConvertKifuToInt(outPut.Substring(52, 3))] = outPut.Substring(0, 2) == "bo" ? score + ":book" : score;
+                }
+            }
+            return hint;
+        }
     }
 }

@@ -1,0 +1,11 @@
+using System.Windows.Forms;
+
+namespace edaxGUI
+{
+    public class InputKifu : Form
+    {
+        public InputKifu(edaxGUI gui)
+        {
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using System.Windows.Forms;
+
+namespace edaxGUI
+{
+    public class InputKifuNum : Form
+    {
+        public InputKifuNum(edaxGUI gui)
+        {
+        }
+    }
+}

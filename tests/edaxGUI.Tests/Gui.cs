@@ -1,0 +1,137 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace edaxGUI.Tests
+{
+    /// <summary>
+    /// Runs the tests' window work on one long-lived thread, as the program has one UI thread, and
+    /// answers the message boxes that the jobs open.
+    /// </summary>
+    static class Gui
+    {
+        static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
+
+        /// <summary>The texts of the message boxes answered so far.</summary>
+        public static readonly List<string> Messages = new List<string>();
+
+        /// <summary>How the next message boxes are answered.</summary>
+        public static DialogResult Answer = DialogResult.OK;
+
+        static Gui()
+        {
+            Thread ui = new Thread(() =>
+            {
+                System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 50 };
+                answer.Tick += (s, e) => AnswerMessageBoxes();
+                answer.Start();
+                foreach (Action a in work.GetConsumingEnumerable()) a();
+            });
+            ui.IsBackground = true;
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+        }
+
+        public static void Run(Action action)
+        {
+            Exception error = null;
+            ManualResetEventSlim done = new ManualResetEventSlim();
+            work.Add(() =>
+            {
+                try { action(); }
+                catch (Exception e) { error = e; }
+                finally { done.Set(); }
+            });
+            done.Wait();
+            if (error != null) throw new Exception("on the UI thread: " + error, error);
+        }
+
+        /// <summary>Pumps the UI thread's messages until the condition holds.</summary>
+        public static void Until(Func<bool> condition, int ms = 20000)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(ms);
+            while (!condition())
+            {
+                if (DateTime.Now > end) throw new TimeoutException("condition not met in " + ms + " ms");
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        /// <summary>Pumps the UI thread's messages for a while.</summary>
+        public static void Pump(int ms)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(ms);
+            while (DateTime.Now < end) { Application.DoEvents(); Thread.Sleep(10); }
+        }
+
+        /// <summary>Opens the main window as Program does and waits for the engine's first prompt.</summary>
+        public static edaxGUI Open()
+        {
+            edaxGUI gui = new edaxGUI();
+            gui.Show();
+            Until(() => !gui.flgFirstLoad && gui.lblEdaxStatus.Text == "");
+            return gui;
+        }
+
+        public static void Close(edaxGUI gui)
+        {
+            gui.p.StandardInput.WriteLine("quit");
+            gui.Close();
+        }
+
+        /// <summary>A menu item of the window's menu strip, found by its Name.</summary>
+        public static ToolStripMenuItem Item(Form form, string name)
+        {
+            return (ToolStripMenuItem)form.MainMenuStrip.Items.Find(name, true)[0];
+        }
+
+        /// <summary>A private field of the form, such as a designer control.</summary>
+        public static T Field<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+        }
+
+        /// <summary>Calls a private method of the form, such as an event handler.</summary>
+        public static object Call(object target, string name, params object[] args)
+        {
+            return target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
+        }
+
+        /// <summary>Clicks a square: the picture box whose Text is "x,y".</summary>
+        public static void ClickSquare(edaxGUI gui, string square)
+        {
+            int index = Util.ConvertKifuToInt(square);
+            foreach (Control c in gui.Controls)
+            {
+                if (c is PictureBox && c.Text == (index % 8) + "," + (index / 8))
+                {
+                    Call(gui, "boards_Click", c, EventArgs.Empty);
+                    return;
+                }
+            }
+            throw new ArgumentException(square);
+        }
+
+        static void AnswerMessageBoxes()
+        {
+            foreach (Form f in new List<Form>(EnumerateForms()))
+            {
+                if (f.GetType().Name != "MessageBoxForm") continue;
+                FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                lock (Messages) Messages.Add(text != null ? (string)text.GetValue(f) : f.Text);
+                f.DialogResult = Answer;
+            }
+        }
+
+        static IEnumerable<Form> EnumerateForms()
+        {
+            foreach (Form f in Application.OpenForms) yield return f;
+        }
+    }
+}
