@@ -666,7 +666,6 @@ namespace edaxGUI {
                             }
 
                             ed.depths[index].Refresh();
-                        }));
                         if (Convert.ToInt32(score) >= 0)
                         {
                             ed.scores[index].ForeColor = System.Drawing.Color.Lime;
@@ -677,6 +676,7 @@ namespace edaxGUI {
                             ed.scores[index].ForeColor = System.Drawing.Color.Orange;
                             ed.depths[index].ForeColor = System.Drawing.Color.Orange;
                         }
+                        }));
                     }
                     else
                     {
