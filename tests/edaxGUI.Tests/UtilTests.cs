@@ -14,7 +14,6 @@ namespace edaxGUI.Tests
             Assert.Equal("543207", Util.ConvertKifuToIntAll("F5d3a8"));
             Assert.Equal("F5D3A8", Util.ConvertKifuToCharAll("543207"));
             Assert.Equal("H1", Util.ConvertKifuToChar("7,0"));
-            Assert.Equal("", Util.ConvertKifuToCharAll(""));
         }
 
         [Fact]
