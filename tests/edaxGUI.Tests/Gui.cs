@@ -79,16 +79,31 @@ namespace edaxGUI.Tests
             return gui;
         }
 
+        /// <summary>Closes the window as 終了 does.</summary>
         public static void Close(edaxGUI gui)
         {
-            gui.p.StandardInput.WriteLine("quit");
+            gui.p.Close();
             gui.Close();
         }
 
         /// <summary>A menu item of the window's menu strip, found by its Name.</summary>
         public static ToolStripMenuItem Item(Form form, string name)
         {
-            return (ToolStripMenuItem)form.MainMenuStrip.Items.Find(name, true)[0];
+            return Find(form.MainMenuStrip.Items, name) ?? throw new ArgumentException(name);
+        }
+
+        // Mono's Items.Find does not look into the drop-down menus.
+        static ToolStripMenuItem Find(ToolStripItemCollection items, string name)
+        {
+            foreach (ToolStripItem item in items)
+            {
+                ToolStripMenuItem menu = item as ToolStripMenuItem;
+                if (menu == null) continue;
+                if (menu.Name == name) return menu;
+                ToolStripMenuItem found = Find(menu.DropDownItems, name);
+                if (found != null) return found;
+            }
+            return null;
         }
 
         /// <summary>A private field of the form, such as a designer control.</summary>
