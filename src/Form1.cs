@@ -20,7 +20,7 @@ namespace 棋譜コンバータ
             Label lblKifu = new Label();
             lblKifu.Text = "棋譜";
             lblKifu.Location = new System.Drawing.Point(12, 15);
-            lblKifu.Size = new System.Drawing.Size(60, 16);
+            lblKifu.AutoSize = true;
 
             txtKifu = new TextBox();
             txtKifu.Name = "txtKifu";
@@ -30,7 +30,7 @@ namespace 棋譜コンバータ
             Label lblStart = new Label();
             lblStart.Text = "初手";
             lblStart.Location = new System.Drawing.Point(12, 45);
-            lblStart.Size = new System.Drawing.Size(60, 16);
+            lblStart.AutoSize = true;
 
             cmbStart = new ComboBox();
             cmbStart.Name = "cmbStart";
@@ -50,7 +50,7 @@ namespace 棋譜コンバータ
             Label lblResult = new Label();
             lblResult.Text = "変換結果";
             lblResult.Location = new System.Drawing.Point(12, 78);
-            lblResult.Size = new System.Drawing.Size(60, 16);
+            lblResult.AutoSize = true;
 
             txtResult = new TextBox();
             txtResult.Name = "txtResult";

@@ -69,7 +69,7 @@ namespace edaxGUI
 
             Controls.Add(btnOK);
             Controls.Add(btnCancel);
-            ClientSize = new System.Drawing.Size(312, 316);
+            ClientSize = new System.Drawing.Size(322, 316);
             FormBorderStyle = FormBorderStyle.FixedDialog;
             MaximizeBox = false;
             MinimizeBox = false;
