@@ -20,9 +20,7 @@ namespace edaxGUI {
                 // edaxMode picks the parser: "a" is game analysis, "ba" is book analysis and "" is
                 // hints and normal play. In the two analysis modes the prompt line ">" and empty
                 // lines are dropped before parsing. In hint mode readHint sees them, because ">"
-                // there means the engine is idle. When the engine exits, one last call comes with
-                // Data null; it ends here, as its exception on this thread would end the program.
-                if (ev.Data == null) { return; }
+                // there means the engine is idle.
                 if (ed.edaxMode == "a" && !ev.Data.Equals(">") && !ev.Data.Equals(""))
                 {
                     edaxProcess.readAnalyze(ev,ed);
