@@ -1071,6 +1071,7 @@ namespace edaxGUI
             //2006/02/13 棋譜の長さが0は解析しない。
             if (kifu.Length == 0)
             {
+                lblEdaxStatus.Text = "";
                 return;
             }
             if (azBf != null)

@@ -433,7 +433,6 @@ namespace edaxGUI {
                         ed.clearLabel(ed.scores);
                         ed.clearLabel(ed.used);
                         ed.clearLabel(ed.depths);
-                        ed.edaxMode = "";
                         if (ed.flgFirstLoad)
                         {
                             ed.flgFirstLoad = false;

@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Windows.Forms.DataVisualization.Charting;
 using Xunit;
 
 namespace edaxGUI.Tests
@@ -23,6 +25,136 @@ namespace edaxGUI.Tests
         static string Row(AnalyzeVo v)
         {
             return string.Join("|", v.kifu, v.value, v.bestKifu, v.bestValue, v.detail, v.turn, v.bookOrPerfect);
+        }
+
+        /// <summary>
+        /// Passes the engine's input through, keeping the lines the program sends, and notes when
+        /// the engine last answered, so a test can let its replies land before closing the window.
+        /// </summary>
+        class Engine : StreamWriter
+        {
+            readonly StreamWriter input;
+            DateTime heard = DateTime.Now;
+            public readonly List<string> Sent = new List<string>();
+
+            public Engine(edaxGUI gui) : base(Stream.Null)
+            {
+                input = gui.p.StandardInput;
+                typeof(Process).GetField("standardInput", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(gui.p, this);
+                gui.p.OutputDataReceived += (s, e) => heard = DateTime.Now;
+            }
+
+            public override void WriteLine(string value) { Sent.Add(value); input.WriteLine(value); }
+
+            /// <summary>
+            /// Closes the window once the engine is quiet. The program's reader is stopped first:
+            /// on the engine's exit it would get a null line, which it does not expect.
+            /// </summary>
+            public void Close(edaxGUI gui)
+            {
+                Gui.Until(() => (DateTime.Now - heard).TotalMilliseconds > 300);
+                gui.p.CancelOutputRead();
+                Gui.Close(gui);
+            }
+        }
+
+        static void Play(edaxGUI gui, params string[] squares)
+        {
+            foreach (string square in squares)
+            {
+                Gui.ClickSquare(gui, square);
+                Gui.Until(() => gui.lblEdaxStatus.Text == "");
+            }
+        }
+
+        static string[] Rows(ListView list, int from, int count)
+        {
+            return list.Items.Cast<ListViewItem>().Select(i => string.Join("|", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Skip(from).Take(count).Select(s => s.Text))).ToArray();
+        }
+
+        [Fact]
+        public void AnalysisFromTheMenuFillsTheListTheChartTheBoardAndTheClipboard()
+        {
+            Gui.Run(() =>
+            {
+                edaxGUI gui = Gui.Open();
+                Engine engine = new Engine(gui);
+                List<string> sent = engine.Sent;
+                Gui.Field<ToolStripMenuItem>(gui, "後から解析").PerformClick();
+                Assert.Empty(sent);
+                Assert.Null(gui.azBf);
+                Assert.Equal("", gui.lblEdaxStatus.Text);
+
+                Play(gui, "F5", "D6", "C3", "D3", "C4");
+                sent.Clear();
+                Gui.Field<ToolStripMenuItem>(gui, "後から解析").PerformClick();
+                Assert.Equal(new[] { "a", "book a" }, sent.Skip(sent.Count - 2));
+                Gui.Until(() => gui.edaxMode == "" && gui.listDetail.Items.Count == 5);
+                Assert.Equal(new[] { "1|F5", "2|D6", "3|C3", "4|D3", "5|C4" }, Rows(gui.listDetail, 0, 2));
+                Assert.Equal(new[] { "黒", "白", "黒", "白", "黒" }, Rows(gui.listDetail, 6, 1));
+                Assert.Equal("BOOK", gui.listDetail.Items[0].SubItems[5].Text);
+                Assert.Contains(Gui.Field<Chart>(gui.azBf, "chartAnalyze").Series, s => s.Points.Count == 5);
+
+                // Row 2 (D6): the board after move 2, move 3's value on C3.
+                gui.listDetail.Items[1].Focused = true;
+                gui.listDetail.Items[1].Selected = true;
+                Assert.Equal("5435", gui.kifu);
+                Assert.Equal(gui.listDetail.Items[2].SubItems[2].Text, gui.scores[Util.ConvertKifuToInt("C3")].Text);
+
+                gui.listDetail.ContextMenu.MenuItems[0].PerformClick();
+                Assert.Equal(string.Concat(Rows(gui.listDetail, 1, 4).Select(r => r.Replace("|", ",") + "\r\n")), Clipboard.GetText());
+                gui.azBf.Close();
+                engine.Close(gui);
+            });
+        }
+
+        [Fact]
+        public void BookStoreNewAndFixFromTheMenu()
+        {
+            string book = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "book.txt");
+            string saved = File.Exists(book) ? File.ReadAllText(book) : null;
+            File.Delete(book);
+            try
+            {
+                Gui.Run(() =>
+                {
+                    edaxGUI gui = Gui.Open();
+                    Play(gui, "F5", "D6");
+                    Assert.Equal("0", gui.listBookInfo.Items[0].SubItems[1].Text);
+                    Engine engine = new Engine(gui);
+                    List<string> sent = engine.Sent;
+                    Gui.Field<ToolStripMenuItem>(gui, "bookStore").PerformClick();
+                    Assert.Equal("book store", sent[0]);
+                    Gui.Until(() => gui.listBookInfo.Items.Count == 1 && gui.listBookInfo.Items[0].SubItems[1].Text == "1");
+
+                    sent.Clear();
+                    Gui.Field<ToolStripMenuItem>(gui, "bookNew").PerformClick();
+                    BookNew dialog = Application.OpenForms.OfType<BookNew>().Single();
+                    Gui.Field<TextBox>(dialog, "txtLevel").Text = "2x";
+                    Gui.Messages.Clear();
+                    Gui.Field<Button>(dialog, "btnOK").PerformClick();
+                    Assert.Single(Gui.Messages);
+                    Assert.Empty(sent);
+                    Gui.Field<TextBox>(dialog, "txtLevel").Text = "20";
+                    Gui.Field<TextBox>(dialog, "txtDepth").Text = "25";
+                    Gui.Field<Button>(dialog, "btnOK").PerformClick();
+                    Assert.Equal(new[] { "book new 20 25" }, sent);
+                    Assert.True(dialog.IsDisposed);
+
+                    Gui.Field<ToolStripMenuItem>(gui, "bookNew").PerformClick();
+                    dialog = Application.OpenForms.OfType<BookNew>().Single();
+                    Gui.Field<Button>(dialog, "btnCancel").PerformClick();
+                    Assert.True(dialog.IsDisposed);
+
+                    Gui.Field<ToolStripMenuItem>(gui, "bookfix").PerformClick();
+                    Assert.Equal(new[] { "book new 20 25", "book fix" }, sent);
+                    engine.Close(gui);
+                });
+            }
+            finally
+            {
+                if (saved != null) File.WriteAllText(book, saved); else File.Delete(book);
+            }
         }
 
         [Fact]
