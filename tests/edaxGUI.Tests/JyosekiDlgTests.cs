@@ -4,7 +4,9 @@ using Xunit;
 namespace edaxGUI.Tests
 {
     /// <summary>
-    /// Opening practice: 対局 → 序盤練習 opens JyosekiDlg, which sets the practice going.
+    /// Opening practice: 対局 → 序盤練習 opens JyosekiDlg, which sets the practice going. The
+    /// window is closed through 終了, which closes the engine's pipes first: after Gui.Close's
+    /// "quit" the engine's end of output reaches readHint as a null line.
     /// </summary>
     public class JyosekiDlgTests
     {
@@ -17,7 +19,7 @@ namespace edaxGUI.Tests
                 int messages = Gui.Messages.Count;
                 try
                 {
-                    Gui.Item(gui, "bookPlay").PerformClick();
+                    gui.bookPlay.PerformClick();
                     JyosekiDlg dlg = Gui.Field<JyosekiDlg>(gui, "jyosekiDlg");
                     Assert.True(dlg.Visible);
                     Gui.Field<RadioButton>(dlg, "rdoBlack").Checked = true;
@@ -42,7 +44,35 @@ namespace edaxGUI.Tests
                 }
                 finally
                 {
-                    Gui.Close(gui);
+                    Gui.Field<ToolStripMenuItem>(gui, "終了ToolStripMenuItem").PerformClick();
+                }
+            });
+        }
+
+        [Fact]
+        public void WithTheEngineToMoveStartAsksItToPlay()
+        {
+            Gui.Run(() =>
+            {
+                edaxGUI gui = Gui.Open();
+                try
+                {
+                    gui.bookPlay.PerformClick();
+                    JyosekiDlg dlg = Gui.Field<JyosekiDlg>(gui, "jyosekiDlg");
+                    Gui.Field<RadioButton>(dlg, "rdoWhite").Checked = true;
+                    Gui.Field<Button>(dlg, "btnStart").PerformClick();
+
+                    Assert.True(gui.edaxBlack.Checked);
+                    Assert.Equal(EdaxConst.TURN_BLACK, gui.com_turn);
+                    ToolStripMenuItem game = Gui.Field<ToolStripMenuItem>(gui, "対局ToolStripMenuItem");
+                    Assert.False(game.Enabled);
+                    Gui.Until(() => gui.kifu.Length == 2 && game.Enabled);
+                    Assert.Equal(EdaxConst.TURN_WHITE, gui.turn);
+                    Assert.False(gui.bookPlayShokiFlg);
+                }
+                finally
+                {
+                    Gui.Field<ToolStripMenuItem>(gui, "終了ToolStripMenuItem").PerformClick();
                 }
             });
         }
@@ -56,21 +86,21 @@ namespace edaxGUI.Tests
                 try
                 {
                     JyosekiDlg dlg = Gui.Field<JyosekiDlg>(gui, "jyosekiDlg");
-                    Gui.Item(gui, "bookPlay").PerformClick();
+                    gui.bookPlay.PerformClick();
                     Gui.Field<Button>(dlg, "btnCancel").PerformClick();
                     Assert.False(dlg.Visible);
                     Assert.False(gui.bookPlay.Checked);
 
-                    Gui.Item(gui, "bookPlay").PerformClick();
+                    gui.bookPlay.PerformClick();
                     dlg.Close();
                     Gui.Pump(100);
                     Assert.False(dlg.Visible || dlg.IsDisposed);
-                    Gui.Item(gui, "bookPlay").PerformClick();
+                    gui.bookPlay.PerformClick();
                     Assert.True(dlg.Visible);
                 }
                 finally
                 {
-                    Gui.Close(gui);
+                    Gui.Field<ToolStripMenuItem>(gui, "終了ToolStripMenuItem").PerformClick();
                 }
             });
         }
