@@ -88,7 +88,7 @@ namespace edaxGUI
             gui.bookPlay.Checked = true;
             gui.bookPlayShokiFlg = true;
 
-            if (gui.turn.Equals(gui.com_turn))
+            if (gui.turn == gui.com_turn)
             {
                 edaxProcess.play(Util.ConvertKifuToCharAll(gui.pracKifu), gui.p);
                 edaxProcess.playGo(gui.p);
