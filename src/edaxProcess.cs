@@ -454,7 +454,9 @@ namespace edaxGUI {
                 sb.Append(Util.ConvertKifuToIntAll(ed.com_move)[0]);
                 sb.Append(",");
                 sb.Append(Util.ConvertKifuToIntAll(ed.com_move)[1]);
-                ed.putBoard(sb.ToString());
+                // The board is redrawn on the UI thread: drawn from this thread it raced the
+                // window's painting and ended the program under Mono.
+                ed.Invoke(new MethodInvoker(() => ed.putBoard(sb.ToString())));
 
                 ed.CmdEnableTrue();
 
