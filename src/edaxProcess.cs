@@ -433,7 +433,6 @@ namespace edaxGUI {
                         ed.clearLabel(ed.scores);
                         ed.clearLabel(ed.used);
                         ed.clearLabel(ed.depths);
-                        ed.edaxMode = "";
                         if (ed.flgFirstLoad)
                         {
                             ed.flgFirstLoad = false;
@@ -454,7 +453,9 @@ namespace edaxGUI {
                 sb.Append(Util.ConvertKifuToIntAll(ed.com_move)[0]);
                 sb.Append(",");
                 sb.Append(Util.ConvertKifuToIntAll(ed.com_move)[1]);
-                ed.putBoard(sb.ToString());
+                // The board is redrawn on the UI thread: drawn from this thread it raced the
+                // window's painting and ended the program under Mono.
+                ed.Invoke(new MethodInvoker(() => ed.putBoard(sb.ToString())));
 
                 ed.CmdEnableTrue();
 
