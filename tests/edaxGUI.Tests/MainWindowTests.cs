@@ -16,7 +16,7 @@ namespace edaxGUI.Tests
         static string Shown(edaxGUI g) => g.lblBlackNum.Text + " " + g.lblWhiteNum.Text + " " + g.lblTurn.Text;
         static void Play(edaxGUI g, params string[] moves) { foreach (string m in moves) Gui.ClickSquare(g, m); }
         static void Key(edaxGUI g, Keys key) => Gui.Call(g, "edaxGUI_KeyDown", g, new KeyEventArgs(key));
-        static void Menu(edaxGUI g, string name) => Gui.Field<ToolStripMenuItem>(g, name).PerformClick();
+        static void Menu(edaxGUI g, string name) => Gui.Item(g, name).PerformClick();
         static Color Image(edaxGUI g, string square) =>
             ((Bitmap)Gui.Field<PictureBox[]>(g, "boards")[Util.ConvertKifuToInt(square)].Image).GetPixel(29, 29);
 
@@ -64,7 +64,7 @@ namespace edaxGUI.Tests
             var steps = new[] { "undo", "U", "Left", "R", "Right", "redo", "undofirstToolStripMenuItem", "E", "S", "redoendToolStripMenuItem" }.Select(k =>
             {
                 if (Enum.TryParse(k, out Keys key)) Key(g, key);
-                else Gui.Item(g, k).PerformClick();
+                else Menu(g, k);
                 return Record(g);
             });
             Assert.Equal(new[] { "F5D6", "F5", "", "F5", "F5D6", "F5D6C3", "", "F5D6C3", "", "F5D6C3" }, steps);
@@ -115,7 +115,7 @@ namespace edaxGUI.Tests
             Play(g, "F5", "D6", "C3");
             Assert.Equal(new[] { "E6F4C3", "C4E3F6", "D3C5F6", "F5D6C3" }, Enumerable.Range(0, 4).Select(i =>
             {
-                Gui.Item(g, "対称変換MenuItem").PerformClick();
+                Menu(g, "対称変換MenuItem");
                 return Record(g);
             }).ToArray());
             Assert.Equal("5 2 白番", Shown(g));
@@ -130,7 +130,7 @@ namespace edaxGUI.Tests
             var seen = new List<string>();
             for (int i = 0; i < 4; i++)
             {
-                Gui.Item(g, "反転ToolStripMenuItem").PerformClick();
+                Menu(g, "反転ToolStripMenuItem");
                 seen.Add(Gui.Field<Label>(g, "lblKaiten").Text + boards[0].Location.Equals(i == 0 ? a8 : a1));
             }
             Assert.Equal(new[] { "90度True", "180度False", "270度False", "True" }, seen);
@@ -144,6 +144,7 @@ namespace edaxGUI.Tests
             With(g =>
             {
                 board = Gui.Field<PictureBox>(g, "picBoard").Size;
+                int forms = Application.OpenForms.Count;
                 // Mono's clipboard gives no image back in-process: the text there is seen replaced
                 foreach (string name in new[] { "b.png", "b.jpg", null })
                 {
@@ -163,11 +164,11 @@ namespace edaxGUI.Tests
                             save.PerformClick();
                         };
                         t.Start();
-                        Gui.Item(g, "SS").PerformClick();
+                        Menu(g, "SS");
                     }
                     Assert.False(Clipboard.ContainsText());
                 }
-                Assert.Single(Application.OpenForms.Cast<Form>());
+                Assert.Equal(forms, Application.OpenForms.Count);
             });
             using (Image png = System.Drawing.Image.FromFile(Path.Combine(dir, "b.png")))
             using (Image jpg = System.Drawing.Image.FromFile(Path.Combine(dir, "b.jpg")))
