@@ -20,7 +20,11 @@ namespace edaxGUI {
                 // edaxMode picks the parser: "a" is game analysis, "ba" is book analysis and "" is
                 // hints and normal play. In the two analysis modes the prompt line ">" and empty
                 // lines are dropped before parsing. In hint mode readHint sees them, because ">"
-                // there means the engine is idle.
+                // there means the engine is idle. The end of the engine's output comes as null.
+                if (ev.Data == null)
+                {
+                    return;
+                }
                 if (ed.edaxMode == "a" && !ev.Data.Equals(">") && !ev.Data.Equals(""))
                 {
                     edaxProcess.readAnalyze(ev,ed);
@@ -454,7 +458,8 @@ namespace edaxGUI {
                 sb.Append(Util.ConvertKifuToIntAll(ed.com_move)[0]);
                 sb.Append(",");
                 sb.Append(Util.ConvertKifuToIntAll(ed.com_move)[1]);
-                ed.putBoard(sb.ToString());
+                // On the UI thread: images set from this output thread break painting under Mono.
+                ed.Invoke(new MethodInvoker(() => ed.putBoard(sb.ToString())));
 
                 ed.CmdEnableTrue();
 
