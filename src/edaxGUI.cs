@@ -206,6 +206,10 @@ namespace edaxGUI
                 case "2": hint2.Checked = true; break;
                 case "3": hint3.Checked = true; break;
                 case "4": hint4.Checked = true; break;
+                case "5": hint5.Checked = true; break;
+                case "6": hint6.Checked = true; break;
+                case "7": hint7.Checked = true; break;
+                case "8": hint8.Checked = true; break;
                 case "64": hintAll.Checked = true; break;
                 default:
                     hintNum = "4";
@@ -240,7 +244,9 @@ namespace edaxGUI
             level = Settei.getLevel();
             switch (level)
             {
+                case "1": level1.Checked = true; break;
                 case "2": level2.Checked = true; break;
+                case "3": level3.Checked = true; break;
                 case "4": level4.Checked = true; break;
                 case "6": level6.Checked = true; break;
                 case "8": level8.Checked = true; break;
@@ -250,8 +256,21 @@ namespace edaxGUI
                 case "20": level20.Checked = true; break;
                 case "22": level22.Checked = true; break;
                 case "24": level24.Checked = true; break;
+                case "26": level26.Checked = true; break;
+                case "28": level28.Checked = true; break;
                 case "30": level30.Checked = true; break;
+                case "32": level32.Checked = true; break;
+                case "34": level34.Checked = true; break;
+                case "35": level35.Checked = true; break;
                 default:
+                    // A level saved by カスタム (1-64) comes back as カスタム(N).
+                    int wkLevel;
+                    if (int.TryParse(level, out wkLevel) && wkLevel >= 1 && wkLevel <= 64)
+                    {
+                        CustomLevel.Checked = true;
+                        CustomLevel.Text = "カスタム(" + level + ")";
+                        break;
+                    }
                     level = "16";
                     level16.Checked = true;
                     Settei.setLevel("16");
@@ -296,7 +315,8 @@ namespace edaxGUI
             //2009.12.28 ランダムを復元
             sRandNess = Settei.getRandNess();
             // The stored randomness is an even number from 0 to 12, mapped to the seven menu items
-            // in order.
+            // in order. randness1 is checked by the designer, so it is cleared first.
+            randness1.Checked = false;
             switch (sRandNess)
             {
                 case "0": randness1.Checked = true; break;
@@ -969,6 +989,9 @@ namespace edaxGUI
                     {
                         scores[y * 8 + x].Visible = true;
                         depths[y * 8 + x].Visible = true;
+                        // Mono stacks a label shown again behind the squares: back to the front.
+                        scores[y * 8 + x].BringToFront();
+                        depths[y * 8 + x].BringToFront();
                     }
                 }
                 showHint();
@@ -1690,6 +1713,9 @@ namespace edaxGUI
                 {
                     scores[y * 8 + x].Visible = true;
                     depths[y * 8 + x].Visible = true;
+                    // Mono stacks a label shown again behind the squares: back to the front.
+                    scores[y * 8 + x].BringToFront();
+                    depths[y * 8 + x].BringToFront();
                 }
             }
             showHint();
