@@ -1,0 +1,354 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using Xunit;
+
+namespace edaxGUI.Tests
+{
+    /// <summary>The engine jobs through the window's menus, keys and clicks; readHint's branches.</summary>
+    public class EngineTests : IDisposable
+    {
+        // Each test starts and ends with the default settings in setting.ini.
+        public EngineTests() { Dispose(); }
+
+        public void Dispose()
+        {
+            Settei.setLevel("16"); Settei.setCoreNum("2"); Settei.setHintNum("4");
+            Settei.setRandNess("0"); Settei.setDepth("30"); Settei.setBookLevel("24");
+        }
+
+        /// <summary>Records the commands sent to the engine and passes them on.</summary>
+        class Sent : StreamWriter
+        {
+            public readonly List<string> Lines = new List<string>();
+            readonly StreamWriter engine;
+            Sent(StreamWriter engine) : base(Stream.Null) { this.engine = engine; }
+            public override void WriteLine(string line) { Lines.Add(line); engine.WriteLine(line); }
+
+            public static Sent To(edaxGUI gui)
+            {
+                FieldInfo input = typeof(Process).GetField("standardInput", BindingFlags.Instance | BindingFlags.NonPublic);
+                Sent sent = new Sent((StreamWriter)input.GetValue(gui.p));
+                input.SetValue(gui.p, sent);
+                return sent;
+            }
+        }
+
+        static ToolStripMenuItem Menu(edaxGUI gui, string name) => Gui.Field<ToolStripMenuItem>(gui, name);
+
+        static Label At(Label[] labels, string square) => labels[Util.ConvertKifuToInt(square)];
+
+        /// <summary>Waits until n scores stand on the board and the busy text is gone.</summary>
+        static void Hints(edaxGUI gui, int n) => Gui.Until(() => gui.scores.Count(l => l.Text != "") == n && gui.lblEdaxStatus.Text == "");
+
+        static edaxGUI Open()
+        {
+            edaxGUI gui = Gui.Open();
+            Hints(gui, 4);
+            return gui;
+        }
+
+        /// <summary>Closes once the engine is quiet: a reply reaching a closed window throws.</summary>
+        static void Close(edaxGUI gui)
+        {
+            DateTime last = DateTime.Now;
+            gui.p.OutputDataReceived += (s, e) => last = DateTime.Now;
+            Gui.Until(() => DateTime.Now - last > TimeSpan.FromMilliseconds(300));
+            Gui.Close(gui);
+        }
+
+        static void Read(edaxGUI gui, string line) => edaxProcess.readHint((DataReceivedEventArgs)Activator.CreateInstance(typeof(DataReceivedEventArgs), BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { line }, null), gui);
+
+        /// <summary>A search line: depth, score, and from column 52 the move and its line.</summary>
+        static string Line(string depth, string score, string move) => (depth.PadLeft(2) + "      " + score).PadRight(52) + (move + " e6 f4").PadRight(27);
+
+        /// <summary>Answers the next input box with this title: types the text, OK.</summary>
+        static void TypeInto(string title, string text)
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == title);
+                if (box == null) return;
+                timer.Dispose();
+                box.Controls.OfType<TextBox>().Single().Text = text;
+                box.DialogResult = DialogResult.OK;
+            };
+            timer.Start();
+        }
+
+        [Fact]
+        public void StartShowsTheBookHints()
+        {
+            Gui.Run(() =>
+            {
+                edaxGUI gui = Open();
+                Assert.False(gui.flgFirstLoad);
+                foreach (string square in new[] { "D3", "C4", "F5", "E6" })
+                {
+                    Assert.Equal("(book)", At(gui.depths, square).Text);
+                    Assert.Equal(Color.SkyBlue, At(gui.scores, square).ForeColor);
+                }
+                Close(gui);
+            });
+        }
+
+        [Fact]
+        public void ResearchModeShowsTheBestNScores()
+        {
+            Gui.Run(() =>
+            {
+                edaxGUI gui = Open();
+                Menu(gui, "hint2").PerformClick();
+                Menu(gui, "研究モード").PerformClick();
+                Assert.False(gui.scores[0].Visible);
+                Gui.Call(gui, "edaxGUI_KeyDown", gui, new KeyEventArgs(Keys.H));
+                Assert.True(gui.研究モード.Checked && gui.scores[0].Visible);
+                Hints(gui, 2);
+                Gui.ClickSquare(gui, "F5");
+                Hints(gui, 2);
+                foreach (int i in Enumerable.Range(0, 64).Where(i => gui.scores[i].Text != ""))
+                {
+                    Assert.Matches(@"^\( ?\d+\)$", gui.depths[i].Text);
+                    Color colour = int.Parse(gui.scores[i].Text) >= 0 ? Color.Lime : Color.Orange;
+                    Assert.Equal(colour, gui.scores[i].ForeColor);
+                    Assert.Equal(colour, gui.depths[i].ForeColor);
+                }
+                Close(gui);
+            });
+        }
+
+        [Fact]
+        public void BookRowFollowsTheBoard()
+        {
+            Process engine = edaxProcess.createNewProcess();
+            engine.StandardInput.WriteLine("play F5\nbook show\nquit");
+            string reply = engine.StandardOutput.ReadToEnd();
+            Gui.Run(() =>
+            {
+                edaxGUI gui = Open();
+                Menu(gui, "bookOn").PerformClick();
+                Assert.Empty(gui.listBookInfo.Items);
+                Menu(gui, "bookOn").PerformClick();
+                Gui.Until(() => gui.listBookInfo.Items.Count == 1);
+                Gui.ClickSquare(gui, "F5");
+                Hints(gui, 3);
+                var row = gui.listBookInfo.Items.Cast<ListViewItem>().Single().SubItems;
+                Assert.Equal(Regex.Match(reply, @"Stats: (\d+) full").Groups[1].Value, row[0].Text);
+                Assert.Equal(Regex.Match(reply, @"Stats: (\d+) incomplete").Groups[1].Value, row[1].Text);
+                Assert.Equal(Regex.Match(reply, @"Level: (\d+)").Groups[1].Value, row[5].Text);
+                Close(gui);
+            });
+        }
+
+        [Fact]
+        public void PlayAgainstTheEngineToTheResultBox()
+        {
+            Gui.Run(() =>
+            {
+                edaxGUI gui = Open();
+                Button go = Gui.Field<Button>(gui, "btnGo");
+                Menu(gui, "level1").PerformClick();
+                Menu(gui, "edaxWhite").PerformClick();
+                lock (Gui.Messages) Gui.Messages.Clear();
+                Gui.ClickSquare(gui, "F5");
+                Gui.Until(() => go.Enabled);
+                Assert.Equal(4, gui.kifu.Length);
+                Assert.Equal(EdaxConst.TURN_BLACK, gui.turn);
+                while (gui.turn != 0)
+                {
+                    // The first legal square; on the engine's turn (the player passed) any click.
+                    int moves = gui.kifu.Length;
+                    for (int i = 0; i < 64 && gui.kifu.Length == moves && go.Enabled && gui.turn != 0; i++)
+                        Gui.ClickSquare(gui, "ABCDEFGH"[i % 8] + (i / 8 + 1).ToString());
+                    Gui.Until(() => go.Enabled);
+                }
+                Gui.Until(() => gui.com_turn == EdaxConst.TURN_NON);
+                int black = int.Parse(gui.lblBlackNum.Text), white = int.Parse(gui.lblWhiteNum.Text);
+                Assert.Equal(black > white ? "Black Win!" : white > black ? "White Win!" : "Draw Game!", Gui.Messages.Single());
+                Assert.True(gui.edaxNo.Checked && !gui.edaxWhite.Checked);
+                Close(gui);
+            });
+        }
+
+        [Fact]
+        public void SettingsReachEngineAndIniAndComeBack()
+        {
+            string[] chosen = { "level26", "core4", "hint6", "randness3", "depth20", "bookLevel26" };
+            Gui.Run(() =>
+            {
+                edaxGUI gui = Open();
+                Sent sent = Sent.To(gui);
+                foreach (string item in chosen) Menu(gui, item).PerformClick();
+                // The book level item sends the book depth (meant so).
+                Assert.Equal(new[] { "level 26", "n 4", "book randomness 4", "book depth 20", "book depth 20" }, sent.Lines);
+                Assert.Equal(new[] { "26", "4", "6", "4", "20", "26" },
+                    new[] { Settei.getLevel(), Settei.getCoreNum(), Settei.getHintNum(), Settei.getRandNess(), Settei.getDepth(), Settei.getBookLevel() });
+                Close(gui);
+
+                gui = Open();
+                Assert.All(chosen, item => Assert.True(Menu(gui, item).Checked, item));
+                Assert.All(new[] { "level16", "core2", "hint4", "randness1", "depth30", "bookLevel24" }, item => Assert.False(Menu(gui, item).Checked, item));
+                Close(gui);
+            });
+        }
+
+        [Fact]
+        public void CustomLevelChecksOneToSixtyFour()
+        {
+            Gui.Run(() =>
+            {
+                edaxGUI gui = Open();
+                Sent sent = Sent.To(gui);
+                TypeInto("レベル設定", "65");
+                Menu(gui, "CustomLevel").PerformClick();
+                Assert.Equal("レベルは1～64の数値で入力してください", Gui.Messages.Last());
+                Assert.Equal("カスタム(18)", Menu(gui, "CustomLevel").Text);
+                TypeInto("レベル設定", "10");
+                Menu(gui, "CustomLevel").PerformClick();
+                Assert.Equal(new[] { "level 18", "level 10" }, sent.Lines);
+                Assert.Equal("10", Settei.getLevel());
+                Close(gui);
+
+                gui = Open();
+                Assert.True(Menu(gui, "CustomLevel").Checked);
+                Assert.Equal("カスタム(10)", Menu(gui, "CustomLevel").Text);
+                Close(gui);
+            });
+        }
+
+        [Fact]
+        public void SetboardPositionGoesToTheEngine()
+        {
+            Gui.Run(() =>
+            {
+                edaxGUI gui = Open();
+                Sent sent = Sent.To(gui);
+                List<string> replies = new List<string>();
+                gui.p.OutputDataReceived += (s, e) => { lock (replies) replies.Add(e.Data); };
+                Menu(gui, "setBoard").PerformClick();
+                Setboard set = Application.OpenForms.OfType<Setboard>().Single();
+                Gui.Field<CheckBox>(set, "chkPutBlack").Checked = true;
+                Gui.Call(set, "boards_click", set.Controls.OfType<PictureBox>().Single(c => c.Text == "3,3"), EventArgs.Empty);
+                Gui.Field<RadioButton>(set, "rdoWhite").Checked = true;
+                Gui.Field<Button>(set, "btnOK").PerformClick();
+                Assert.Equal("setboard ---------------------------**------*O--------------------------- O", sent.Lines.Single());
+
+                Gui.Item(gui, "解析ToolStripMenuItem").PerformClick();
+                Hints(gui, 3);
+                Assert.All(new[] { "C3", "E3", "C5" }, square => Assert.NotEqual("", At(gui.scores, square).Text));
+                Gui.ClickSquare(gui, "E3");
+                Hints(gui, 4);
+                lock (replies) Assert.Equal(gui.get1LineString(), replies.Last(l => l != null && l.Length == 66));
+                Close(gui);
+            });
+        }
+
+        [Fact]
+        public void StopButtonAndEscSendStop()
+        {
+            Gui.Run(() =>
+            {
+                edaxGUI gui = Open();
+                Sent sent = Sent.To(gui);
+                Gui.ClickSquare(gui, "F5");
+                Gui.Item(gui, "stopToolStripMenuItem1").PerformClick();
+                Gui.Until(() => gui.lblEdaxStatus.Text == "" && !gui.flgThinking);
+                Menu(gui, "edaxBlack").PerformClick();
+                Gui.Call(gui, "edaxGUI_KeyDown", gui, new KeyEventArgs(Keys.Escape));
+                Assert.Equal(2, sent.Lines.Count(l => l == "stop"));
+                Assert.True(gui.edaxNo.Checked && !gui.edaxBlack.Checked);
+                Close(gui);
+            });
+        }
+
+        [Fact]
+        public void NewGameSendsInit()
+        {
+            Gui.Run(() =>
+            {
+                edaxGUI gui = Open();
+                Gui.ClickSquare(gui, "F5");
+                Hints(gui, 3);
+                Sent sent = Sent.To(gui);
+                Menu(gui, "新規対局ToolStripMenuItem").PerformClick();
+                Assert.Equal("init", sent.Lines[0]);
+                Hints(gui, 4);
+                Assert.Equal("", gui.kifu);
+                Assert.Equal("(book)", At(gui.depths, "F5").Text);
+                Close(gui);
+            });
+        }
+
+        [Fact]
+        public void ReadHintPromptSeparatorAndSearchLines()
+        {
+            Gui.Run(() =>
+            {
+                edaxGUI gui = Open();
+                string separator = new string('-', 6) + "+" + new string('-', 72);
+                Read(gui, separator);
+                Assert.True(gui.flgThinking);
+                Assert.StartsWith("EDAXが考え中", gui.lblEdaxStatus.Text);
+                Read(gui, Line("12", "+05", "C4"));
+                Read(gui, Line("", "-12", "D3"));
+                Read(gui, Line("bo", "+00", "e6"));
+                Read(gui, separator);
+                Assert.False(gui.flgThinking);
+                Assert.Equal("", gui.lblEdaxStatus.Text);
+                string[] squares = { "C4", "D3", "E6" };
+                Assert.Equal(new[] { "+5 ", "(12)", "-12", "(" + gui.level + ")", "+0 ", "(book)" },
+                    squares.SelectMany(s => new[] { At(gui.scores, s).Text, At(gui.depths, s).Text }));
+                Assert.Equal(new[] { Color.Lime, Color.Orange, Color.SkyBlue }, squares.Select(s => At(gui.depths, s).ForeColor));
+
+                gui.flgFirstLoad = true;
+                gui.lblEdaxStatus.Text = "Book読み込み中";
+                Read(gui, ">");
+                Assert.False(gui.flgFirstLoad);
+                Assert.Equal("", gui.lblEdaxStatus.Text);
+                Assert.All(gui.scores.Concat(gui.depths), l => Assert.Equal("", l.Text));
+                Close(gui);
+            });
+        }
+
+        [Fact]
+        public void ReadHintBookLinesEngineMoveAndGameOver()
+        {
+            Gui.Run(() =>
+            {
+                edaxGUI gui = Open();
+                Func<IEnumerable<string>> row = () => gui.listBookInfo.Items.Cast<ListViewItem>().Single().SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text);
+                foreach (string line in new[] { "Level: 22", "Stats: 3 full games with 67% win, 0% draw, 33% loss", "Stats: 2 incomplete games" }) Read(gui, line);
+                Assert.Equal(new[] { "3", "2", "67%", "33%", "0%", "22" }, row());
+                foreach (string line in new[] { "Level: 20", "Stats: 0 full games", "Stats: 0 incomplete games" }) Read(gui, line);
+                Assert.Equal(new[] { "0", "0", "", "", "", "20" }, row());
+
+                gui.CmdEnableFalse();
+                Read(gui, "Edax plays F5");
+                Assert.Equal("54", gui.kifu);
+                Assert.Equal("4", gui.lblBlackNum.Text);
+                Assert.True(Gui.Field<Button>(gui, "btnGo").Enabled);
+
+                // The result box only in a game against the engine, from the disc counts shown.
+                lock (Gui.Messages) Gui.Messages.Clear();
+                var ends = new[] { (EdaxConst.TURN_WHITE, "40", "24"), (EdaxConst.TURN_BLACK, "20", "44"), (EdaxConst.TURN_WHITE, "32", "32"), (EdaxConst.TURN_NON, "40", "24") };
+                foreach (var (turn, black, white) in ends)
+                {
+                    gui.com_turn = turn;
+                    gui.lblBlackNum.Text = black;
+                    gui.lblWhiteNum.Text = white;
+                    Read(gui, "*** Game Over ***");
+                    Assert.Equal(EdaxConst.TURN_NON, gui.com_turn);
+                }
+                Assert.Equal(new[] { "Black Win!", "White Win!", "Draw Game!" }, Gui.Messages);
+                Close(gui);
+            });
+        }
+    }
+}
