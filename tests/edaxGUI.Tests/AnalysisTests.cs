@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using Xunit;
@@ -19,43 +18,12 @@ namespace edaxGUI.Tests
         static DataReceivedEventArgs Line(int n, string move, string value, string best, string bestMove, string tail)
         {
             string text = n.ToString().PadLeft(3) + new string(' ', 16) + move + "    " + value + "       " + best + "     " + bestMove + tail;
-            return (DataReceivedEventArgs)typeof(DataReceivedEventArgs).GetConstructors(BindingFlags.Instance | BindingFlags.NonPublic)[0].Invoke(new object[] { text });
+            return Gui.Line(text);
         }
 
         static string Row(AnalyzeVo v)
         {
             return string.Join("|", v.kifu, v.value, v.bestKifu, v.bestValue, v.detail, v.turn, v.bookOrPerfect);
-        }
-
-        /// <summary>
-        /// Passes the engine's input through, keeping the lines the program sends, and notes when
-        /// the engine last answered, so a test can let its replies land before closing the window.
-        /// </summary>
-        class Engine : StreamWriter
-        {
-            readonly StreamWriter input;
-            DateTime heard = DateTime.Now;
-            public readonly List<string> Sent = new List<string>();
-
-            public Engine(edaxGUI gui) : base(Stream.Null)
-            {
-                input = gui.p.StandardInput;
-                typeof(Process).GetField("standardInput", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(gui.p, this);
-                gui.p.OutputDataReceived += (s, e) => heard = DateTime.Now;
-            }
-
-            public override void WriteLine(string value) { Sent.Add(value); input.WriteLine(value); }
-
-            /// <summary>
-            /// Closes the window once the engine is quiet. The program's reader is stopped first:
-            /// on the engine's exit it would get a null line, which it does not expect.
-            /// </summary>
-            public void Close(edaxGUI gui)
-            {
-                Gui.Until(() => (DateTime.Now - heard).TotalMilliseconds > 300);
-                gui.p.CancelOutputRead();
-                Gui.Close(gui);
-            }
         }
 
         static void Play(edaxGUI gui, params string[] squares)
@@ -69,7 +37,7 @@ namespace edaxGUI.Tests
 
         static string[] Rows(ListView list, int from, int count)
         {
-            return list.Items.Cast<ListViewItem>().Select(i => string.Join("|", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Skip(from).Take(count).Select(s => s.Text))).ToArray();
+            return list.Items.Cast<ListViewItem>().Select(i => string.Join("|", Gui.Cells(i).Skip(from).Take(count))).ToArray();
         }
 
         [Fact]
@@ -78,16 +46,15 @@ namespace edaxGUI.Tests
             Gui.Run(() =>
             {
                 edaxGUI gui = Gui.Open();
-                Engine engine = new Engine(gui);
-                List<string> sent = engine.Sent;
-                Gui.Field<ToolStripMenuItem>(gui, "後から解析").PerformClick();
+                List<string> sent = Gui.Sent(gui);
+                Gui.Item(gui, "後から解析").PerformClick();
                 Assert.Empty(sent);
                 Assert.Null(gui.azBf);
                 Assert.Equal("", gui.lblEdaxStatus.Text);
 
                 Play(gui, "F5", "D6", "C3", "D3", "C4");
                 sent.Clear();
-                Gui.Field<ToolStripMenuItem>(gui, "後から解析").PerformClick();
+                Gui.Item(gui, "後から解析").PerformClick();
                 Assert.Equal(new[] { "a", "book a" }, sent.Skip(sent.Count - 2));
                 Gui.Until(() => gui.edaxMode == "" && gui.listDetail.Items.Count == 5);
                 Assert.Equal(new[] { "1|F5", "2|D6", "3|C3", "4|D3", "5|C4" }, Rows(gui.listDetail, 0, 2));
@@ -104,7 +71,7 @@ namespace edaxGUI.Tests
                 gui.listDetail.ContextMenu.MenuItems[0].PerformClick();
                 Assert.Equal(string.Concat(Rows(gui.listDetail, 1, 4).Select(r => r.Replace("|", ",") + "\r\n")), Clipboard.GetText());
                 gui.azBf.Close();
-                engine.Close(gui);
+                Gui.Close(gui);
             });
         }
 
@@ -121,14 +88,13 @@ namespace edaxGUI.Tests
                     edaxGUI gui = Gui.Open();
                     Play(gui, "F5", "D6");
                     Assert.Equal("0", gui.listBookInfo.Items[0].SubItems[1].Text);
-                    Engine engine = new Engine(gui);
-                    List<string> sent = engine.Sent;
-                    Gui.Field<ToolStripMenuItem>(gui, "bookStore").PerformClick();
+                    List<string> sent = Gui.Sent(gui);
+                    Gui.Item(gui, "bookStore").PerformClick();
                     Assert.Equal("book store", sent[0]);
                     Gui.Until(() => gui.listBookInfo.Items.Count == 1 && gui.listBookInfo.Items[0].SubItems[1].Text == "1");
 
                     sent.Clear();
-                    Gui.Field<ToolStripMenuItem>(gui, "bookNew").PerformClick();
+                    Gui.Item(gui, "bookNew").PerformClick();
                     BookNew dialog = Application.OpenForms.OfType<BookNew>().Single();
                     Gui.Field<TextBox>(dialog, "txtLevel").Text = "2x";
                     Gui.Messages.Clear();
@@ -141,14 +107,14 @@ namespace edaxGUI.Tests
                     Assert.Equal(new[] { "book new 20 25" }, sent);
                     Assert.True(dialog.IsDisposed);
 
-                    Gui.Field<ToolStripMenuItem>(gui, "bookNew").PerformClick();
+                    Gui.Item(gui, "bookNew").PerformClick();
                     dialog = Application.OpenForms.OfType<BookNew>().Single();
                     Gui.Field<Button>(dialog, "btnCancel").PerformClick();
                     Assert.True(dialog.IsDisposed);
 
-                    Gui.Field<ToolStripMenuItem>(gui, "bookfix").PerformClick();
+                    Gui.Item(gui, "bookfix").PerformClick();
                     Assert.Equal(new[] { "book new 20 25", "book fix" }, sent);
-                    engine.Close(gui);
+                    Gui.Close(gui);
                 });
             }
             finally
@@ -217,7 +183,7 @@ namespace edaxGUI.Tests
                     "1|F5|+0|F5|+0|BOOK|黒",
                     "2|D6|-2|F4|+0|強く不同意|白",
                     "3|C4|+3|||BOOK|黒",
-                }, gui.listDetail.Items.Cast<ListViewItem>().Select(i => string.Join("|", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text))));
+                }, gui.listDetail.Items.Cast<ListViewItem>().Select(i => string.Join("|", Gui.Cells(i))));
                 Assert.All(gui.iAnalyze, v => Assert.Equal(EdaxConst.BOOK, v.bookOrPerfect));
                 Assert.Equal("", gui.edaxMode);
                 Assert.True(gui.azBf.Visible);

@@ -1,5 +1,4 @@
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -77,7 +76,7 @@ namespace edaxGUI.Tests
                 Assert.Equal(2, Rows(gui).Count);
 
                 Form narrowed = gui.databaseForm;
-                Menu(gui, "データベース設定ToolStripMenuItem");
+                Gui.Item(gui, "データベース設定ToolStripMenuItem").PerformClick();
                 Assert.True(narrowed.IsDisposed);
                 Assert.Equal(3, shared.kifuList.Count);
                 Assert.Equal(3, Rows(gui).Count);
@@ -92,7 +91,7 @@ namespace edaxGUI.Tests
             Gui.Run(() =>
             {
                 edaxGUI gui = Gui.Open();
-                Menu(gui, "データベース設定ToolStripMenuItem");
+                Gui.Item(gui, "データベース設定ToolStripMenuItem").PerformClick();
                 Gui.Field<Button>(gui.databaseForm, "btnNarrow").PerformClick();
 
                 Assert.True(gui.databaseForm.Visible);
@@ -101,39 +100,11 @@ namespace edaxGUI.Tests
             });
         }
 
-        /// <summary>
-        /// Clicks the menu item and answers its file dialog as a user does: the path typed into
-        /// the file name box and Open pressed.
-        /// </summary>
+        /// <summary>Clicks the menu item and chooses the file of Data/ in its file dialog.</summary>
         static void Load(edaxGUI gui, string item, string file)
         {
             string path = Path.Combine(Path.GetDirectoryName(typeof(DatabaseTests).Assembly.Location), "Data", file);
-            BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms)
-                {
-                    if (f.GetType().Name != "DialogForm") continue;
-                    object dialog = Gui.Field<object>(f, "owner");
-                    ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", flags).GetValue(dialog)).Text = path;
-                    timer.Stop();
-                    ((Button)typeof(FileDialog).GetField("openSaveButton", flags).GetValue(dialog)).PerformClick();
-                    return;
-                }
-            };
-            timer.Start();
-            Menu(gui, item);
-            timer.Dispose();
-        }
-
-        /// <summary>
-        /// Clicks a menu item of the main window. (Gui.Item finds nothing below the menu bar's top
-        /// level under Mono, whose ToolStripItemCollection.Find does not search the drop-downs.)
-        /// </summary>
-        static void Menu(edaxGUI gui, string item)
-        {
-            Gui.Field<ToolStripMenuItem>(gui, item).PerformClick();
+            Gui.ChooseFile(path, () => Gui.Item(gui, item).PerformClick());
         }
 
         static ListView.ListViewItemCollection Rows(edaxGUI gui)
@@ -143,10 +114,7 @@ namespace edaxGUI.Tests
 
         static string[] Row(edaxGUI gui, int index)
         {
-            ListViewItem row = Rows(gui)[index];
-            string[] cells = new string[row.SubItems.Count];
-            for (int i = 0; i < cells.Length; i++) cells[i] = row.SubItems[i].Text;
-            return cells;
+            return Gui.Cells(Rows(gui)[index]);
         }
 
         /// <summary>Double-clicks a row of the database window.</summary>

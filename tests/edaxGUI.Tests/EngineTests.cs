@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
-using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Xunit;
@@ -23,25 +21,6 @@ namespace edaxGUI.Tests
             Settei.setRandNess("0"); Settei.setDepth("30"); Settei.setBookLevel("24");
         }
 
-        /// <summary>Records the commands sent to the engine and passes them on.</summary>
-        class Sent : StreamWriter
-        {
-            public readonly List<string> Lines = new List<string>();
-            readonly StreamWriter engine;
-            Sent(StreamWriter engine) : base(Stream.Null) { this.engine = engine; }
-            public override void WriteLine(string line) { Lines.Add(line); engine.WriteLine(line); }
-
-            public static Sent To(edaxGUI gui)
-            {
-                FieldInfo input = typeof(Process).GetField("standardInput", BindingFlags.Instance | BindingFlags.NonPublic);
-                Sent sent = new Sent((StreamWriter)input.GetValue(gui.p));
-                input.SetValue(gui.p, sent);
-                return sent;
-            }
-        }
-
-        static ToolStripMenuItem Menu(edaxGUI gui, string name) => Gui.Field<ToolStripMenuItem>(gui, name);
-
         static Label At(Label[] labels, string square) => labels[Util.ConvertKifuToInt(square)];
 
         /// <summary>Waits until n scores stand on the board and the busy text is gone.</summary>
@@ -54,16 +33,7 @@ namespace edaxGUI.Tests
             return gui;
         }
 
-        /// <summary>Closes once the engine is quiet: a reply reaching a closed window throws.</summary>
-        static void Close(edaxGUI gui)
-        {
-            DateTime last = DateTime.Now;
-            gui.p.OutputDataReceived += (s, e) => last = DateTime.Now;
-            Gui.Until(() => DateTime.Now - last > TimeSpan.FromMilliseconds(300));
-            Gui.Close(gui);
-        }
-
-        static void Read(edaxGUI gui, string line) => edaxProcess.readHint((DataReceivedEventArgs)Activator.CreateInstance(typeof(DataReceivedEventArgs), BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { line }, null), gui);
+        static void Read(edaxGUI gui, string line) => edaxProcess.readHint(Gui.Line(line), gui);
 
         /// <summary>A search line: depth, score, and from column 52 the move and its line.</summary>
         static string Line(string depth, string score, string move) => (depth.PadLeft(2) + "      " + score).PadRight(52) + (move + " e6 f4").PadRight(27);
@@ -95,7 +65,7 @@ namespace edaxGUI.Tests
                     Assert.Equal("(book)", At(gui.depths, square).Text);
                     Assert.Equal(Color.SkyBlue, At(gui.scores, square).ForeColor);
                 }
-                Close(gui);
+                Gui.Close(gui);
             });
         }
 
@@ -105,10 +75,10 @@ namespace edaxGUI.Tests
             Gui.Run(() =>
             {
                 edaxGUI gui = Open();
-                Menu(gui, "hint2").PerformClick();
-                Menu(gui, "研究モード").PerformClick();
+                Gui.Item(gui, "hint2").PerformClick();
+                Gui.Item(gui, "研究モード").PerformClick();
                 Assert.False(gui.scores[0].Visible);
-                Gui.Call(gui, "edaxGUI_KeyDown", gui, new KeyEventArgs(Keys.H));
+                Gui.Key(gui, Keys.H);
                 Assert.True(gui.研究モード.Checked && gui.scores[0].Visible);
                 Hints(gui, 2);
                 Gui.ClickSquare(gui, "F5");
@@ -120,7 +90,7 @@ namespace edaxGUI.Tests
                     Assert.Equal(colour, gui.scores[i].ForeColor);
                     Assert.Equal(colour, gui.depths[i].ForeColor);
                 }
-                Close(gui);
+                Gui.Close(gui);
             });
         }
 
@@ -133,9 +103,9 @@ namespace edaxGUI.Tests
             Gui.Run(() =>
             {
                 edaxGUI gui = Open();
-                Menu(gui, "bookOn").PerformClick();
+                Gui.Item(gui, "bookOn").PerformClick();
                 Assert.Empty(gui.listBookInfo.Items);
-                Menu(gui, "bookOn").PerformClick();
+                Gui.Item(gui, "bookOn").PerformClick();
                 Gui.Until(() => gui.listBookInfo.Items.Count == 1);
                 Gui.ClickSquare(gui, "F5");
                 Hints(gui, 3);
@@ -143,7 +113,7 @@ namespace edaxGUI.Tests
                 Assert.Equal(Regex.Match(reply, @"Stats: (\d+) full").Groups[1].Value, row[0].Text);
                 Assert.Equal(Regex.Match(reply, @"Stats: (\d+) incomplete").Groups[1].Value, row[1].Text);
                 Assert.Equal(Regex.Match(reply, @"Level: (\d+)").Groups[1].Value, row[5].Text);
-                Close(gui);
+                Gui.Close(gui);
             });
         }
 
@@ -154,8 +124,8 @@ namespace edaxGUI.Tests
             {
                 edaxGUI gui = Open();
                 Button go = Gui.Field<Button>(gui, "btnGo");
-                Menu(gui, "level1").PerformClick();
-                Menu(gui, "edaxWhite").PerformClick();
+                Gui.Item(gui, "level1").PerformClick();
+                Gui.Item(gui, "edaxWhite").PerformClick();
                 lock (Gui.Messages) Gui.Messages.Clear();
                 Gui.ClickSquare(gui, "F5");
                 Gui.Until(() => go.Enabled);
@@ -173,7 +143,7 @@ namespace edaxGUI.Tests
                 int black = int.Parse(gui.lblBlackNum.Text), white = int.Parse(gui.lblWhiteNum.Text);
                 Assert.Equal(black > white ? "Black Win!" : white > black ? "White Win!" : "Draw Game!", Gui.Messages.Single());
                 Assert.True(gui.edaxNo.Checked && !gui.edaxWhite.Checked);
-                Close(gui);
+                Gui.Close(gui);
             });
         }
 
@@ -184,18 +154,18 @@ namespace edaxGUI.Tests
             Gui.Run(() =>
             {
                 edaxGUI gui = Open();
-                Sent sent = Sent.To(gui);
-                foreach (string item in chosen) Menu(gui, item).PerformClick();
+                List<string> sent = Gui.Sent(gui);
+                foreach (string item in chosen) Gui.Item(gui, item).PerformClick();
                 // The book level item sends the book depth (meant so).
-                Assert.Equal(new[] { "level 26", "n 4", "book randomness 4", "book depth 20", "book depth 20" }, sent.Lines);
+                Assert.Equal(new[] { "level 26", "n 4", "book randomness 4", "book depth 20", "book depth 20" }, sent);
                 Assert.Equal(new[] { "26", "4", "6", "4", "20", "26" },
                     new[] { Settei.getLevel(), Settei.getCoreNum(), Settei.getHintNum(), Settei.getRandNess(), Settei.getDepth(), Settei.getBookLevel() });
-                Close(gui);
+                Gui.Close(gui);
 
                 gui = Open();
-                Assert.All(chosen, item => Assert.True(Menu(gui, item).Checked, item));
-                Assert.All(new[] { "level16", "core2", "hint4", "randness1", "depth30", "bookLevel24" }, item => Assert.False(Menu(gui, item).Checked, item));
-                Close(gui);
+                Assert.All(chosen, item => Assert.True(Gui.Item(gui, item).Checked, item));
+                Assert.All(new[] { "level16", "core2", "hint4", "randness1", "depth30", "bookLevel24" }, item => Assert.False(Gui.Item(gui, item).Checked, item));
+                Gui.Close(gui);
             });
         }
 
@@ -205,21 +175,21 @@ namespace edaxGUI.Tests
             Gui.Run(() =>
             {
                 edaxGUI gui = Open();
-                Sent sent = Sent.To(gui);
+                List<string> sent = Gui.Sent(gui);
                 TypeInto("レベル設定", "65");
-                Menu(gui, "CustomLevel").PerformClick();
+                Gui.Item(gui, "CustomLevel").PerformClick();
                 Assert.Equal("レベルは1～64の数値で入力してください", Gui.Messages.Last());
-                Assert.Equal("カスタム(18)", Menu(gui, "CustomLevel").Text);
+                Assert.Equal("カスタム(18)", Gui.Item(gui, "CustomLevel").Text);
                 TypeInto("レベル設定", "10");
-                Menu(gui, "CustomLevel").PerformClick();
-                Assert.Equal(new[] { "level 18", "level 10" }, sent.Lines);
+                Gui.Item(gui, "CustomLevel").PerformClick();
+                Assert.Equal(new[] { "level 18", "level 10" }, sent);
                 Assert.Equal("10", Settei.getLevel());
-                Close(gui);
+                Gui.Close(gui);
 
                 gui = Open();
-                Assert.True(Menu(gui, "CustomLevel").Checked);
-                Assert.Equal("カスタム(10)", Menu(gui, "CustomLevel").Text);
-                Close(gui);
+                Assert.True(Gui.Item(gui, "CustomLevel").Checked);
+                Assert.Equal("カスタム(10)", Gui.Item(gui, "CustomLevel").Text);
+                Gui.Close(gui);
             });
         }
 
@@ -229,16 +199,16 @@ namespace edaxGUI.Tests
             Gui.Run(() =>
             {
                 edaxGUI gui = Open();
-                Sent sent = Sent.To(gui);
+                List<string> sent = Gui.Sent(gui);
                 List<string> replies = new List<string>();
                 gui.p.OutputDataReceived += (s, e) => { lock (replies) replies.Add(e.Data); };
-                Menu(gui, "setBoard").PerformClick();
+                Gui.Item(gui, "setBoard").PerformClick();
                 Setboard set = Application.OpenForms.OfType<Setboard>().Single();
                 Gui.Field<CheckBox>(set, "chkPutBlack").Checked = true;
                 Gui.Call(set, "boards_click", set.Controls.OfType<PictureBox>().Single(c => c.Text == "3,3"), EventArgs.Empty);
                 Gui.Field<RadioButton>(set, "rdoWhite").Checked = true;
                 Gui.Field<Button>(set, "btnOK").PerformClick();
-                Assert.Equal("setboard ---------------------------**------*O--------------------------- O", sent.Lines.Single());
+                Assert.Equal("setboard ---------------------------**------*O--------------------------- O", sent.Single());
 
                 Gui.Item(gui, "解析ToolStripMenuItem").PerformClick();
                 Hints(gui, 3);
@@ -246,7 +216,7 @@ namespace edaxGUI.Tests
                 Gui.ClickSquare(gui, "E3");
                 Hints(gui, 4);
                 lock (replies) Assert.Equal(gui.get1LineString(), replies.Last(l => l != null && l.Length == 66));
-                Close(gui);
+                Gui.Close(gui);
             });
         }
 
@@ -256,15 +226,15 @@ namespace edaxGUI.Tests
             Gui.Run(() =>
             {
                 edaxGUI gui = Open();
-                Sent sent = Sent.To(gui);
+                List<string> sent = Gui.Sent(gui);
                 Gui.ClickSquare(gui, "F5");
                 Gui.Item(gui, "stopToolStripMenuItem1").PerformClick();
                 Gui.Until(() => gui.lblEdaxStatus.Text == "" && !gui.flgThinking);
-                Menu(gui, "edaxBlack").PerformClick();
-                Gui.Call(gui, "edaxGUI_KeyDown", gui, new KeyEventArgs(Keys.Escape));
-                Assert.Equal(2, sent.Lines.Count(l => l == "stop"));
+                Gui.Item(gui, "edaxBlack").PerformClick();
+                Gui.Key(gui, Keys.Escape);
+                Assert.Equal(2, sent.Count(l => l == "stop"));
                 Assert.True(gui.edaxNo.Checked && !gui.edaxBlack.Checked);
-                Close(gui);
+                Gui.Close(gui);
             });
         }
 
@@ -276,13 +246,13 @@ namespace edaxGUI.Tests
                 edaxGUI gui = Open();
                 Gui.ClickSquare(gui, "F5");
                 Hints(gui, 3);
-                Sent sent = Sent.To(gui);
-                Menu(gui, "新規対局ToolStripMenuItem").PerformClick();
-                Assert.Equal("init", sent.Lines[0]);
+                List<string> sent = Gui.Sent(gui);
+                Gui.Item(gui, "新規対局ToolStripMenuItem").PerformClick();
+                Assert.Equal("init", sent[0]);
                 Hints(gui, 4);
                 Assert.Equal("", gui.kifu);
                 Assert.Equal("(book)", At(gui.depths, "F5").Text);
-                Close(gui);
+                Gui.Close(gui);
             });
         }
 
@@ -313,7 +283,7 @@ namespace edaxGUI.Tests
                 Assert.False(gui.flgFirstLoad);
                 Assert.Equal("", gui.lblEdaxStatus.Text);
                 Assert.All(gui.scores.Concat(gui.depths), l => Assert.Equal("", l.Text));
-                Close(gui);
+                Gui.Close(gui);
             });
         }
 
@@ -323,7 +293,7 @@ namespace edaxGUI.Tests
             Gui.Run(() =>
             {
                 edaxGUI gui = Open();
-                Func<IEnumerable<string>> row = () => gui.listBookInfo.Items.Cast<ListViewItem>().Single().SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text);
+                Func<string[]> row = () => Gui.Cells(gui.listBookInfo.Items.Cast<ListViewItem>().Single());
                 foreach (string line in new[] { "Level: 22", "Stats: 3 full games with 67% win, 0% draw, 33% loss", "Stats: 2 incomplete games" }) Read(gui, line);
                 Assert.Equal(new[] { "3", "2", "67%", "33%", "0%", "22" }, row());
                 foreach (string line in new[] { "Level: 20", "Stats: 0 full games", "Stats: 0 incomplete games" }) Read(gui, line);
@@ -347,7 +317,7 @@ namespace edaxGUI.Tests
                     Assert.Equal(EdaxConst.TURN_NON, gui.com_turn);
                 }
                 Assert.Equal(new[] { "Black Win!", "White Win!", "Draw Game!" }, Gui.Messages);
-                Close(gui);
+                Gui.Close(gui);
             });
         }
     }

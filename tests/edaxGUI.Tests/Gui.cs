@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -79,9 +82,15 @@ namespace edaxGUI.Tests
             return gui;
         }
 
-        /// <summary>Closes the window as 終了 does.</summary>
+        /// <summary>
+        /// Closes the window as 終了 does, once the engine is quiet: a reply reaching a closed
+        /// window throws.
+        /// </summary>
         public static void Close(edaxGUI gui)
         {
+            DateTime last = DateTime.Now;
+            gui.p.OutputDataReceived += (s, e) => last = DateTime.Now;
+            Until(() => DateTime.Now - last > TimeSpan.FromMilliseconds(300));
             gui.p.Close();
             gui.Close();
         }
@@ -147,6 +156,66 @@ namespace edaxGUI.Tests
         static IEnumerable<Form> EnumerateForms()
         {
             foreach (Form f in Application.OpenForms) yield return f;
+        }
+
+        /// <summary>The commands sent to the engine from now on; they are passed on to it.</summary>
+        public static List<string> Sent(edaxGUI gui)
+        {
+            FieldInfo input = typeof(Process).GetField("standardInput", BindingFlags.Instance | BindingFlags.NonPublic);
+            Recorder recorder = new Recorder((StreamWriter)input.GetValue(gui.p));
+            input.SetValue(gui.p, recorder);
+            return recorder.Lines;
+        }
+
+        class Recorder : StreamWriter
+        {
+            public readonly List<string> Lines = new List<string>();
+            readonly StreamWriter engine;
+            public Recorder(StreamWriter engine) : base(Stream.Null) { this.engine = engine; }
+            public override void WriteLine(string line) { Lines.Add(line); engine.WriteLine(line); }
+            protected override void Dispose(bool disposing) { if (disposing) engine.Dispose(); base.Dispose(disposing); }
+        }
+
+        /// <summary>Presses a key on the window.</summary>
+        public static void Key(edaxGUI gui, Keys key)
+        {
+            Call(gui, "edaxGUI_KeyDown", gui, new KeyEventArgs(key));
+        }
+
+        /// <summary>The texts of a list row's cells.</summary>
+        public static string[] Cells(ListViewItem row)
+        {
+            return row.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray();
+        }
+
+        /// <summary>
+        /// Answers the file dialog that open shows as a user does: goes to the file's folder (the
+        /// one Mono's dialog remembers may be gone), types the path and presses Open or Save.
+        /// </summary>
+        public static void ChooseFile(string path, Action open)
+        {
+            BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                Form form = EnumerateForms().FirstOrDefault(f => f.GetType().Name == "DialogForm");
+                if (form == null) return;
+                timer.Stop();
+                object dialog = Field<object>(form, "owner");
+                object view = typeof(FileDialog).GetField("mwfFileView", flags).GetValue(dialog);
+                view.GetType().GetMethod("ChangeDirectory", new[] { typeof(object), typeof(string) }).Invoke(view, new object[] { null, Path.GetDirectoryName(path) });
+                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", flags).GetValue(dialog)).Text = path;
+                ((Button)typeof(FileDialog).GetField("openSaveButton", flags).GetValue(dialog)).PerformClick();
+            };
+            timer.Start();
+            open();
+            timer.Dispose();
+        }
+
+        /// <summary>An engine output line as the process hands it to its handlers.</summary>
+        public static DataReceivedEventArgs Line(string text)
+        {
+            return (DataReceivedEventArgs)Activator.CreateInstance(typeof(DataReceivedEventArgs), BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { text }, null);
         }
     }
 }

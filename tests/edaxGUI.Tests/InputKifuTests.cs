@@ -31,7 +31,7 @@ namespace edaxGUI.Tests
             Gui.Run(() =>
             {
                 edaxGUI gui = Gui.Open();
-                Gui.Field<ToolStripMenuItem>(gui, "棋譜入力ToolStripMenuItem").PerformClick();
+                Gui.Item(gui, "棋譜入力ToolStripMenuItem").PerformClick();
                 InputKifu ip = gui.ip;
                 Gui.Field<TextBox>(ip, "txtKifu").Text = "f5D6c3";
                 Ok(ip);
@@ -49,7 +49,7 @@ namespace edaxGUI.Tests
             Gui.Run(() =>
             {
                 edaxGUI gui = Gui.Open();
-                Gui.Field<ToolStripMenuItem>(gui, "棋譜入力ToolStripMenuItem").PerformClick();
+                Gui.Item(gui, "棋譜入力ToolStripMenuItem").PerformClick();
                 Gui.Messages.Clear();
                 Ok(gui.ip);
                 Assert.Equal(new[] { "棋譜を入力してください" }, Gui.Messages);
@@ -65,7 +65,7 @@ namespace edaxGUI.Tests
             Gui.Run(() =>
             {
                 edaxGUI gui = Gui.Open();
-                Gui.Field<ToolStripMenuItem>(gui, "棋譜を入力数字形式ToolStripMenuItem").PerformClick();
+                Gui.Item(gui, "棋譜を入力数字形式ToolStripMenuItem").PerformClick();
                 InputKifuNum num = gui.inputKifuGmn;
                 TextBox[] squares = Gui.Field<TextBox[]>(num, "squares");
                 squares[37].Text = "1";   // F5
@@ -74,7 +74,7 @@ namespace edaxGUI.Tests
                 Ok(num);
                 Check(gui);
                 Assert.False(num.Visible);
-                Gui.Field<ToolStripMenuItem>(gui, "棋譜を入力数字形式ToolStripMenuItem").PerformClick();
+                Gui.Item(gui, "棋譜を入力数字形式ToolStripMenuItem").PerformClick();
                 Assert.Same(num, gui.inputKifuGmn);
                 Assert.True(num.Visible);
                 num.Close();
@@ -90,7 +90,7 @@ namespace edaxGUI.Tests
             Gui.Run(() =>
             {
                 edaxGUI gui = Gui.Open();
-                Gui.Field<ToolStripMenuItem>(gui, "棋譜を入力数字形式ToolStripMenuItem").PerformClick();
+                Gui.Item(gui, "棋譜を入力数字形式ToolStripMenuItem").PerformClick();
                 TextBox[] squares = Gui.Field<TextBox[]>(gui.inputKifuGmn, "squares");
                 Gui.Messages.Clear();
                 squares[37].Text = "1";
@@ -110,7 +110,7 @@ namespace edaxGUI.Tests
             Gui.Run(() =>
             {
                 edaxGUI gui = Gui.Open();
-                Gui.Field<ToolStripMenuItem>(gui, "棋譜コンバーター起動ToolStripMenuItem").PerformClick();
+                Gui.Item(gui, "棋譜コンバーター起動ToolStripMenuItem").PerformClick();
                 Form f = Gui.Field<Form>(gui, "kifuConvert");
                 Gui.Field<TextBox>(f, "txtKifu").Text = "e6f4c3c4d3";
                 Gui.Field<ComboBox>(f, "cmbStart").SelectedItem = "D3";

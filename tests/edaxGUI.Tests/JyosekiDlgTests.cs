@@ -5,8 +5,7 @@ namespace edaxGUI.Tests
 {
     /// <summary>
     /// Opening practice: 対局 → 序盤練習 opens JyosekiDlg, which sets the practice going. The
-    /// window is closed through 終了, which closes the engine's pipes first: after Gui.Close's
-    /// "quit" the engine's end of output reaches readHint as a null line.
+    /// window is closed through 終了.
     /// </summary>
     public class JyosekiDlgTests
     {
@@ -34,7 +33,7 @@ namespace edaxGUI.Tests
                     Assert.Equal(EdaxConst.TURN_WHITE, gui.com_turn);
 
                     Gui.ClickSquare(gui, "F5");
-                    ToolStripMenuItem game = Gui.Field<ToolStripMenuItem>(gui, "対局ToolStripMenuItem");
+                    ToolStripMenuItem game = Gui.Item(gui, "対局ToolStripMenuItem");
                     Gui.Until(() => gui.kifu.Length == 4 && game.Enabled);
 
                     Assert.Equal(EdaxConst.TURN_BLACK, gui.turn);
@@ -44,7 +43,7 @@ namespace edaxGUI.Tests
                 }
                 finally
                 {
-                    Gui.Field<ToolStripMenuItem>(gui, "終了ToolStripMenuItem").PerformClick();
+                    Gui.Item(gui, "終了ToolStripMenuItem").PerformClick();
                 }
             });
         }
@@ -64,7 +63,7 @@ namespace edaxGUI.Tests
 
                     Assert.True(gui.edaxBlack.Checked);
                     Assert.Equal(EdaxConst.TURN_BLACK, gui.com_turn);
-                    ToolStripMenuItem game = Gui.Field<ToolStripMenuItem>(gui, "対局ToolStripMenuItem");
+                    ToolStripMenuItem game = Gui.Item(gui, "対局ToolStripMenuItem");
                     Assert.False(game.Enabled);
                     Gui.Until(() => gui.kifu.Length == 2 && game.Enabled);
                     Assert.Equal(EdaxConst.TURN_WHITE, gui.turn);
@@ -72,7 +71,7 @@ namespace edaxGUI.Tests
                 }
                 finally
                 {
-                    Gui.Field<ToolStripMenuItem>(gui, "終了ToolStripMenuItem").PerformClick();
+                    Gui.Item(gui, "終了ToolStripMenuItem").PerformClick();
                 }
             });
         }
@@ -100,7 +99,7 @@ namespace edaxGUI.Tests
                 }
                 finally
                 {
-                    Gui.Field<ToolStripMenuItem>(gui, "終了ToolStripMenuItem").PerformClick();
+                    Gui.Item(gui, "終了ToolStripMenuItem").PerformClick();
                 }
             });
         }

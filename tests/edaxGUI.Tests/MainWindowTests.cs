@@ -15,8 +15,6 @@ namespace edaxGUI.Tests
         static string Record(edaxGUI g) => Util.ConvertKifuToCharAll(g.kifu);
         static string Shown(edaxGUI g) => g.lblBlackNum.Text + " " + g.lblWhiteNum.Text + " " + g.lblTurn.Text;
         static void Play(edaxGUI g, params string[] moves) { foreach (string m in moves) Gui.ClickSquare(g, m); }
-        static void Key(edaxGUI g, Keys key) => Gui.Call(g, "edaxGUI_KeyDown", g, new KeyEventArgs(key));
-        static void Menu(edaxGUI g, string name) => Gui.Item(g, name).PerformClick();
         static Color Image(edaxGUI g, string square) =>
             ((Bitmap)Gui.Field<PictureBox[]>(g, "boards")[Util.ConvertKifuToInt(square)].Image).GetPixel(29, 29);
 
@@ -32,7 +30,7 @@ namespace edaxGUI.Tests
         {
             Gui.Until(() => g.lblEdaxStatus.Text == "");
             Gui.Pump(100);
-            Menu(g, "終了ToolStripMenuItem");
+            Gui.Item(g, "終了ToolStripMenuItem").PerformClick();
         }
 
         [Fact]
@@ -63,8 +61,8 @@ namespace edaxGUI.Tests
             // menu buttons by name, keys by key name
             var steps = new[] { "undo", "U", "Left", "R", "Right", "redo", "undofirstToolStripMenuItem", "E", "S", "redoendToolStripMenuItem" }.Select(k =>
             {
-                if (Enum.TryParse(k, out Keys key)) Key(g, key);
-                else Menu(g, k);
+                if (Enum.TryParse(k, out Keys key)) Gui.Key(g, key);
+                else Gui.Item(g, k).PerformClick();
                 return Record(g);
             });
             Assert.Equal(new[] { "F5D6", "F5", "", "F5", "F5D6", "F5D6C3", "", "F5D6C3", "", "F5D6C3" }, steps);
@@ -88,7 +86,7 @@ namespace edaxGUI.Tests
         [Fact]
         public void NewGameFromTheMenuAndCtrlN() => With(g =>
         {
-            foreach (Action a in new Action[] { () => Menu(g, "新規対局ToolStripMenuItem"), () => Key(g, Keys.Control | Keys.N) })
+            foreach (Action a in new Action[] { () => Gui.Item(g, "新規対局ToolStripMenuItem").PerformClick(), () => Gui.Key(g, Keys.Control | Keys.N) })
             {
                 Play(g, "F5", "D6");
                 a();
@@ -100,12 +98,12 @@ namespace edaxGUI.Tests
         public void RecordAndOneLineBoardGoToTheClipboard() => With(g =>
         {
             Play(g, "F5", "D6");
-            Menu(g, "棋譜を出力ToolStripMenuItem");
+            Gui.Item(g, "棋譜を出力ToolStripMenuItem").PerformClick();
             Assert.Equal("F5D6", Clipboard.GetText());
             Clipboard.SetText("x");
-            Key(g, Keys.Control | Keys.C);
+            Gui.Key(g, Keys.Control | Keys.C);
             Assert.Equal("F5D6", Clipboard.GetText());
-            Menu(g, "盤面を出力１ラインToolStripMenuItem");
+            Gui.Item(g, "盤面を出力１ラインToolStripMenuItem").PerformClick();
             Assert.Equal(new string('-', 24) + "---O*------O**-----O----" + new string('-', 16) + " *", Clipboard.GetText());
         });
 
@@ -115,7 +113,7 @@ namespace edaxGUI.Tests
             Play(g, "F5", "D6", "C3");
             Assert.Equal(new[] { "E6F4C3", "C4E3F6", "D3C5F6", "F5D6C3" }, Enumerable.Range(0, 4).Select(i =>
             {
-                Menu(g, "対称変換MenuItem");
+                Gui.Item(g, "対称変換MenuItem").PerformClick();
                 return Record(g);
             }).ToArray());
             Assert.Equal("5 2 白番", Shown(g));
@@ -130,7 +128,7 @@ namespace edaxGUI.Tests
             var seen = new List<string>();
             for (int i = 0; i < 4; i++)
             {
-                Menu(g, "反転ToolStripMenuItem");
+                Gui.Item(g, "反転ToolStripMenuItem").PerformClick();
                 seen.Add(Gui.Field<Label>(g, "lblKaiten").Text + boards[0].Location.Equals(i == 0 ? a8 : a1));
             }
             Assert.Equal(new[] { "90度True", "180度False", "270度False", "True" }, seen);
@@ -149,23 +147,8 @@ namespace edaxGUI.Tests
                 foreach (string name in new[] { "b.png", "b.jpg", null })
                 {
                     Clipboard.SetText("x");
-                    if (name == null) Key(g, Keys.Control | Keys.P);
-                    else
-                    {
-                        // types the file into the save dialog and presses Save
-                        Timer t = new Timer { Interval = 100 };
-                        t.Tick += (s, e) =>
-                        {
-                            Form d = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "スクリーンショットを保存する");
-                            if (d == null) return;
-                            t.Dispose();
-                            Button save = d.Controls.OfType<Button>().First(b => b.Text == "Save");
-                            d.Controls.OfType<ComboBox>().First(c => c.Top == save.Top).Text = Path.Combine(dir, name);
-                            save.PerformClick();
-                        };
-                        t.Start();
-                        Menu(g, "SS");
-                    }
+                    if (name == null) Gui.Key(g, Keys.Control | Keys.P);
+                    else Gui.ChooseFile(Path.Combine(dir, name), () => Gui.Item(g, "SS").PerformClick());
                     Assert.False(Clipboard.ContainsText());
                 }
                 Assert.Equal(forms, Application.OpenForms.Count);
@@ -180,7 +163,7 @@ namespace edaxGUI.Tests
         public void AboutBoxShowsTheVersion() => With(g =>
         {
             lock (Gui.Messages) Gui.Messages.Clear();
-            Menu(g, "edaxGUIについてToolStripMenuItem");
+            Gui.Item(g, "edaxGUIについてToolStripMenuItem").PerformClick();
             lock (Gui.Messages) Assert.StartsWith("EdaxGUI ver 4.0.9", Assert.Single(Gui.Messages));
         });
 
