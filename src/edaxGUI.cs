@@ -739,7 +739,7 @@ namespace edaxGUI
                     return;
                 }
                 //クリックした手を反映する
-                edaxProcess.play("XX", p);
+                edaxProcess.play(Util.ConvertKifuToCharAll(kifu), p);
             }
             undoKifu = kifu;
 
@@ -749,12 +749,13 @@ namespace edaxGUI
             }
 
 
-            // Here the engine is asked to move whenever turn equals com_turn, including when both
-            // are TURN_NON.
-            if (turn.Equals(com_turn))
+            // As in boards_Click, the engine is asked to move only when it is its turn, and
+            // commands stay disabled until its move arrives.
+            if (turn.Equals(com_turn) && !turn.Equals(EdaxConst.TURN_NON))
             {
                 edaxProcess.play(Util.ConvertKifuToCharAll(kifu), p);
                 edaxProcess.playGo(p);
+                CmdEnableFalse();
             }
 
 

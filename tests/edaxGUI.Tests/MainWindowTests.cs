@@ -37,8 +37,11 @@ namespace edaxGUI.Tests
         public void ClickingSquaresPlaysMoves() => With(g =>
         {
             Play(g, "A1", "F5", "D6", "C3", "D3");
+            List<string> sent = Gui.Sent(g);
             Gui.Call(g, "scores_Click", g.scores[Util.ConvertKifuToInt("C4")], EventArgs.Empty);
             Assert.Equal("F5D6C3D3C4", Record(g));
+            // a move made on a square's score label reaches the engine as a square's does
+            Assert.Equal(new[] { "new", "play F5D6C3D3C4" }, sent.Take(2));
             Assert.Equal(new[] { "6 3 白番", "5", "定石名：虎定石" }, new[] { Shown(g), Gui.Field<TextBox>(g, "txtKifuNum").Text, g.lblOtherMessage.Text });
             Assert.Equal(Properties.Resources.nowKuro.GetPixel(29, 29), Image(g, "C4"));
             Assert.Equal(Properties.Resources.kuro.GetPixel(29, 29), Image(g, "D4"));
