@@ -1217,8 +1217,8 @@ namespace edaxGUI
             {
                 // The first pair is passed as the start of the record so the transform knows its
                 // current orientation.
-                strKifuStart = kifu.Substring(0, 2);
-                strKifu = Util.convertKifuKaiten(kifu, strKifuStart, false);
+                strKifuStart = Util.ConvertKifuToCharAll(kifu.Substring(0, 2));
+                strKifu = Util.convertKifuKaiten(Util.ConvertKifuToCharAll(kifu), strKifuStart, false);
             }
 
             String otherStart = Microsoft.VisualBasic.Interaction.InputBox(

@@ -38,21 +38,6 @@ namespace edaxGUI.Tests
         /// <summary>A search line: depth, score, and from column 52 the move and its line.</summary>
         static string Line(string depth, string score, string move) => (depth.PadLeft(2) + "      " + score).PadRight(52) + (move + " e6 f4").PadRight(27);
 
-        /// <summary>Answers the next input box with this title: types the text, OK.</summary>
-        static void TypeInto(string title, string text)
-        {
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == title);
-                if (box == null) return;
-                timer.Dispose();
-                box.Controls.OfType<TextBox>().Single().Text = text;
-                box.DialogResult = DialogResult.OK;
-            };
-            timer.Start();
-        }
-
         [Fact]
         public void StartShowsTheBookHints()
         {
@@ -176,11 +161,11 @@ namespace edaxGUI.Tests
             {
                 edaxGUI gui = Open();
                 List<string> sent = Gui.Sent(gui);
-                TypeInto("レベル設定", "65");
+                Gui.TypeInto("レベル設定", "65");
                 Gui.Item(gui, "CustomLevel").PerformClick();
                 Assert.Equal("レベルは1～64の数値で入力してください", Gui.Messages.Last());
                 Assert.Equal("カスタム(18)", Gui.Item(gui, "CustomLevel").Text);
-                TypeInto("レベル設定", "10");
+                Gui.TypeInto("レベル設定", "10");
                 Gui.Item(gui, "CustomLevel").PerformClick();
                 Assert.Equal(new[] { "level 18", "level 10" }, sent);
                 Assert.Equal("10", Settei.getLevel());

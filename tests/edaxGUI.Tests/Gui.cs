@@ -182,6 +182,21 @@ namespace edaxGUI.Tests
             Call(gui, "edaxGUI_KeyDown", gui, new KeyEventArgs(key));
         }
 
+        /// <summary>Answers the next input box with this title: types the text, OK.</summary>
+        public static void TypeInto(string title, string text)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                Form box = EnumerateForms().FirstOrDefault(f => f.Text == title);
+                if (box == null) return;
+                timer.Dispose();
+                box.Controls.OfType<TextBox>().Single().Text = text;
+                box.DialogResult = DialogResult.OK;
+            };
+            timer.Start();
+        }
+
         /// <summary>The texts of a list row's cells.</summary>
         public static string[] Cells(ListViewItem row)
         {

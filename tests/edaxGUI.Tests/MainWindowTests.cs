@@ -121,6 +121,11 @@ namespace edaxGUI.Tests
             }).ToArray());
             Assert.Equal("5 2 白番", Shown(g));
             Assert.Equal(Properties.Resources.nowKuro.GetPixel(29, 29), Image(g, "C3"));
+
+            // the record turned to start at the square typed goes to the clipboard
+            Gui.TypeInto("棋譜開始位置", "D3");
+            Gui.Call(g, "棋譜を出力対称変換_Click", g, EventArgs.Empty);
+            Assert.Equal("D3C5F6", Clipboard.GetText());
         });
 
         [Fact]
