@@ -2485,7 +2485,7 @@ namespace edaxGUI
                 btnGo.Focus();
             }
             if (e.KeyCode == Keys.N &&
-                 e.Control == true)
+                 e.Control == true && ファイルToolStripMenuItem.Enabled)
             {
                 新規対局ToolStripMenuItem_Click(sender, e);
             }
@@ -2515,22 +2515,22 @@ namespace edaxGUI
                 Clipboard.SetDataObject(Util.ConvertKifuToCharAll(kifu));
             }
             // R, U, S, E and H act without modifiers because KeyPreview sends every key to the
-            // form first.
-            if (e.KeyCode == Keys.R ||
-                 e.KeyCode == Keys.Right )
+            // form first. Like their buttons, the moving keys do nothing while the engine plays.
+            if ((e.KeyCode == Keys.R ||
+                 e.KeyCode == Keys.Right) && redo.Enabled)
             {
                 redo_Click(sender, e);
             }
-            if (e.KeyCode == Keys.U ||
-                 e.KeyCode == Keys.Left)
+            if ((e.KeyCode == Keys.U ||
+                 e.KeyCode == Keys.Left) && undo.Enabled)
             {
                 undo_Click(sender, e);
             }
-            if (e.KeyCode == Keys.S)
+            if (e.KeyCode == Keys.S && undofirstToolStripMenuItem.Enabled)
             {
                 undofirstToolStripMenuItem_Click(sender, e);
             }
-            if (e.KeyCode == Keys.E)
+            if (e.KeyCode == Keys.E && redoendToolStripMenuItem.Enabled)
             {
                 redoendToolStripMenuItem_Click(sender, e);
             }
