@@ -2319,7 +2319,7 @@ namespace edaxGUI
                 scores[iVacantKifu].Text = iAnalyze[iAnalyze.Count - (depth)].bestValue;
                 scores[iVacantKifu].Refresh();
 
-                if (iAnalyze[iAnalyze.Count - (depth)].detail != null &&
+                if (iAnalyze[iAnalyze.Count - (depth)].detail == null ||
                     !iAnalyze[iAnalyze.Count - (depth)].detail.Equals("BOOK"))
                 {
                     depths[iVacantKifu].Invoke(new MethodInvoker(() =>
