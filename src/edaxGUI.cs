@@ -598,8 +598,7 @@ namespace edaxGUI
             deepCopy(boardCopy, board);
             turn = copyturn;
 
-            // Same replay as undo_Click, but with no check that kifu is non-empty before the
-            // analysis lookup.
+            // Same replay as undo_Click.
             for (int i = 0; i < kifu.Length - 2; i = i + 2)
             {
                 if (board.CheckPass(turn)) { turn = turn * -1; }
@@ -616,7 +615,7 @@ namespace edaxGUI
             }
             if (研究モード.Checked)
             {
-                if (indexAnalyzeKifu() != -1)
+                if (indexAnalyzeKifu() != -1 && kifu.Length > 0)
                 {
                     kifuNumGo(kifu.Length / 2);
                     showAnakyzeHint(kifu.Length / 2 + 1);
