@@ -245,11 +245,11 @@ namespace edaxGUI
         {
             string dirPath = Directory.GetCurrentDirectory();
             StringBuilder returnBuffer = new StringBuilder(1024);
-            // The stored value is "point,win,loss,draw", keyed by the level name.
-            GetPrivateProfileString("対戦成績", level, "ありません", returnBuffer, Convert.ToUInt32(returnBuffer.Capacity), dirPath + "\\setting.ini");
+            // The stored value is "point,win,loss,draw", keyed by the level name. A level never
+            // saved reads as no games. A saved value with fewer than four fields throws
+            // IndexOutOfRangeException.
+            GetPrivateProfileString("対戦成績", level, "0,0,0,0", returnBuffer, Convert.ToUInt32(returnBuffer.Capacity), dirPath + "\\setting.ini");
 
-            // When the key is missing, the default string has no commas, so seiseki[1] throws
-            // IndexOutOfRangeException. Fewer than four fields fail the same way.
             string[] seiseki = returnBuffer.ToString().Split(',');
 
             User user = new User();

@@ -28,6 +28,8 @@ namespace edaxGUI.Tests
         public void MissingValuesReadAsTheDefaultText()
         {
             Assert.Equal("ありません", Settei.getLevel());
+            User none = Settei.getSeiseki("レベル16");
+            Assert.Equal(new[] { "0", "0", "0", "0" }, new[] { none.getPoint(), none.getWin(), none.getLoss(), none.getDraw() });
             Assert.False(File.Exists(Path.Combine(dir, "setting.ini")));
         }
 
