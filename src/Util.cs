@@ -275,9 +275,7 @@ namespace edaxGUI
         public static KifuInfo makeKifuInfo(string fileGGFName)
         {
 
-            // The reader is never closed on this path, so the file stays open until the object is
-            // finalized.
-            StreamReader sr = new StreamReader(fileGGFName);
+            using StreamReader sr = new StreamReader(fileGGFName);
             string strLine = "";
             //棋譜情報
             KifuInfo kifuInfo = new KifuInfo();
@@ -475,7 +473,7 @@ namespace edaxGUI
         public static KifuInfo makeKifuInfoPGN(string filePGNName)
         {
 
-            StreamReader sr = new StreamReader(filePGNName);
+            using StreamReader sr = new StreamReader(filePGNName);
             bool eofFlg = false;
             //初期化
             string strLine = sr.ReadLine();

@@ -23,6 +23,8 @@ namespace edaxGUI.Tests
                 Assert.Equal(new[] { "alice", "bob", "+10.000", "2020.01.02_10:00:00", "F5D6C3D3C4" }, Row(gui, 0));
                 Assert.Equal("F5F6E6F4", Row(gui, 1)[4]);
                 Assert.Equal(3, Rows(gui).Count);
+                // the file is closed once read: nothing holds it open
+                File.Open(DataPath("games.ggf"), FileMode.Open, FileAccess.Read, FileShare.None).Dispose();
                 Close(gui);
             });
         }
@@ -103,8 +105,12 @@ namespace edaxGUI.Tests
         /// <summary>Clicks the menu item and chooses the file of Data/ in its file dialog.</summary>
         static void Load(edaxGUI gui, string item, string file)
         {
-            string path = Path.Combine(Path.GetDirectoryName(typeof(DatabaseTests).Assembly.Location), "Data", file);
-            Gui.ChooseFile(path, () => Gui.Item(gui, item).PerformClick());
+            Gui.ChooseFile(DataPath(file), () => Gui.Item(gui, item).PerformClick());
+        }
+
+        static string DataPath(string file)
+        {
+            return Path.Combine(Path.GetDirectoryName(typeof(DatabaseTests).Assembly.Location), "Data", file);
         }
 
         static ListView.ListViewItemCollection Rows(edaxGUI gui)
