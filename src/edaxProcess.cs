@@ -20,7 +20,12 @@ namespace edaxGUI {
                 // edaxMode picks the parser: "a" is game analysis, "ba" is book analysis and "" is
                 // hints and normal play. In the two analysis modes the prompt line ">" and empty
                 // lines are dropped before parsing. In hint mode readHint sees them, because ">"
-                // there means the engine is idle.
+                // there means the engine is idle. The null line that follows the engine's exit is
+                // dropped in every mode.
+                if (ev.Data == null)
+                {
+                    return;
+                }
                 if (ed.edaxMode == "a" && !ev.Data.Equals(">") && !ev.Data.Equals(""))
                 {
                     edaxProcess.readAnalyze(ev,ed);

@@ -242,6 +242,21 @@ namespace edaxGUI.Tests
         }
 
         [Fact]
+        public void TheWindowOutlivesItsEngine()
+        {
+            Gui.Run(() =>
+            {
+                edaxGUI gui = Open();
+                edaxProcess.quit(gui.p);
+                gui.p.WaitForExit();
+                Gui.Pump(300);
+                Assert.True(gui.Visible);
+                gui.p.Close();
+                gui.Close();
+            });
+        }
+
+        [Fact]
         public void ReadHintPromptSeparatorAndSearchLines()
         {
             Gui.Run(() =>
