@@ -474,14 +474,17 @@ namespace edaxGUI {
                         DialogResult result = MessageBox.Show("評価差：(" + (Math.Abs(ed.bookPlayMoveScore - ed.bookPlayShokiScore) * -1).ToString() + ")設定：(" + (ed.bookPlayCount * -1).ToString() + ")ミスです。やり直ししますか？", "確認", MessageBoxButtons.YesNo);
                         if (result == DialogResult.Yes)
                         {
-                            ed.kifuNumGo(i - 1);
+                            ed.Invoke(new MethodInvoker(() => ed.kifuNumGo(i - 1)));
                         }
                         else if (result == DialogResult.No)
                         {
-                            ed.edaxBlack.Checked = false;
-                            ed.edaxWhite.Checked = false;
-                            ed.edaxNo.Checked = true;
-                            ed.bookPlay.Checked = false;
+                            ed.Invoke(new MethodInvoker(() =>
+                            {
+                                ed.edaxBlack.Checked = false;
+                                ed.edaxWhite.Checked = false;
+                                ed.edaxNo.Checked = true;
+                                ed.bookPlay.Checked = false;
+                            }));
                             ed.com_turn = EdaxConst.TURN_NON;
                         }
                     }
@@ -550,10 +553,13 @@ namespace edaxGUI {
                 if (ed.bookPlay.Checked)
                 {
                     MessageBox.Show("おめでとう！Edaxから打ち切った!");
-                    ed.edaxBlack.Checked = false;
-                    ed.edaxWhite.Checked = false;
-                    ed.edaxNo.Checked = true;
-                    ed.bookPlay.Checked = false;
+                    ed.Invoke(new MethodInvoker(() =>
+                    {
+                        ed.edaxBlack.Checked = false;
+                        ed.edaxWhite.Checked = false;
+                        ed.edaxNo.Checked = true;
+                        ed.bookPlay.Checked = false;
+                    }));
                     ed.com_turn = EdaxConst.TURN_NON;
                 }
 
@@ -580,9 +586,12 @@ namespace edaxGUI {
                         MessageBox.Show("Draw Game!", "Result");
                     }
                     ed.com_turn = EdaxConst.TURN_NON;
-                    ed.edaxBlack.Checked = false;
-                    ed.edaxWhite.Checked = false;
-                    ed.edaxNo.Checked = true;
+                    ed.Invoke(new MethodInvoker(() =>
+                    {
+                        ed.edaxBlack.Checked = false;
+                        ed.edaxWhite.Checked = false;
+                        ed.edaxNo.Checked = true;
+                    }));
                 }
             }
             else if (!ev.Data.Equals("") && ev.Data.Length >= 75)

@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Linq;
 using System.Text.RegularExpressions;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -33,7 +34,19 @@ namespace edaxGUI.Tests
             return gui;
         }
 
-        static void Read(edaxGUI gui, string line) => edaxProcess.readHint(Gui.Line(line), gui);
+        /// <summary>An engine line handed to readHint on a thread of its own, as the process's reader does.</summary>
+        static void Read(edaxGUI gui, string line)
+        {
+            Exception error = null;
+            Thread reader = new Thread(() =>
+            {
+                try { edaxProcess.readHint(Gui.Line(line), gui); }
+                catch (Exception e) { error = e; }
+            });
+            reader.Start();
+            Gui.Until(() => !reader.IsAlive);
+            if (error != null) throw new Exception("on the reader thread: " + error, error);
+        }
 
         /// <summary>A search line: depth, score, and from column 52 the move and its line.</summary>
         static string Line(string depth, string score, string move) => (depth.PadLeft(2) + "      " + score).PadRight(52) + (move + " e6 f4").PadRight(27);
@@ -305,6 +318,23 @@ namespace edaxGUI.Tests
                 Assert.Equal("4", gui.lblBlackNum.Text);
                 Assert.True(Gui.Field<Button>(gui, "btnGo").Enabled);
 
+                // Opening practice ends on a reply past the allowed loss answered No, and at the
+                // game's end. The menu items change on the window's thread only.
+                var threads = new List<bool>();
+                foreach (ToolStripMenuItem item in new[] { gui.edaxBlack, gui.edaxWhite, gui.edaxNo, gui.bookPlay })
+                    item.CheckedChanged += (s, e) => threads.Add(gui.InvokeRequired);
+                gui.bookPlay.Checked = gui.edaxWhite.Checked = true;
+                gui.bookPlayMoveScore = 3;
+                Gui.Answer = DialogResult.No;
+                try { Read(gui, "Edax plays D6"); }
+                finally { Gui.Answer = DialogResult.OK; }
+                Assert.Equal("5435", gui.kifu);
+                Assert.True(gui.edaxNo.Checked && !gui.edaxWhite.Checked && !gui.bookPlay.Checked);
+                gui.bookPlay.Checked = true;
+                Read(gui, "*** Game Over ***");
+                Assert.False(gui.bookPlay.Checked);
+                Assert.Equal(new[] { "ミスです", "おめでとう" }, Gui.Messages.Skip(Gui.Messages.Count - 2).Select(m => Regex.Match(m, "ミスです|おめでとう").Value));
+
                 // The result box only in a game against the engine, from the disc counts shown.
                 lock (Gui.Messages) Gui.Messages.Clear();
                 var ends = new[] { (EdaxConst.TURN_WHITE, "40", "24"), (EdaxConst.TURN_BLACK, "20", "44"), (EdaxConst.TURN_WHITE, "32", "32"), (EdaxConst.TURN_NON, "40", "24") };
@@ -317,6 +347,7 @@ namespace edaxGUI.Tests
                     Assert.Equal(EdaxConst.TURN_NON, gui.com_turn);
                 }
                 Assert.Equal(new[] { "Black Win!", "White Win!", "Draw Game!" }, Gui.Messages);
+                Assert.DoesNotContain(true, threads);
                 Gui.Close(gui);
             });
         }
