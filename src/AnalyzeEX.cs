@@ -14,7 +14,7 @@ namespace edaxGUI {
 		private string kifuRedo;
 		private bool flgGameOver;
 		private edaxGUI gui;
-		private bool kaisekiFlg;
+		private volatile bool kaisekiFlg;
 
 		public AnalyzeEX(Process p, string kifu, edaxGUI gui) {
 			this.InitializeComponent();
@@ -39,6 +39,12 @@ namespace edaxGUI {
 			string saizenAlpha = "";
 			string xUmu = "";
 			int iChance = 0;
+			string chanceBlack = "";
+			string chanceWhite = "";
+			this.Invoke(new MethodInvoker(() => {
+				chanceBlack = cmbChanceBlack.Text;
+				chanceWhite = cmbChanceWhite.Text;
+			}));
 
 			// The hint array is indexed by board square, 0 to 63. Column is i % 8 and row is i /
 			// 8, so index 9 is column 1, row 1. Null entries are squares with no legal move.
@@ -51,7 +57,7 @@ namespace edaxGUI {
 
 
 					if (turn == EdaxConst.TURN_BLACK) {
-						if (iValueVal >= Convert.ToInt32(cmbChanceBlack.Text)) {
+						if (iValueVal >= Convert.ToInt32(chanceBlack)) {
 							// Only the four squares diagonal to the corners set the flag, and only
 							// when that move also meets the chance threshold.
 							if (saizenAlpha == "B2" || saizenAlpha == "B7" || saizenAlpha == "G2" || saizenAlpha == "G7") {
@@ -60,7 +66,7 @@ namespace edaxGUI {
 							iChance++;
 						}
 					} else {
-						if (iValueVal >= Convert.ToInt32(cmbChanceWhite.Text)) {
+						if (iValueVal >= Convert.ToInt32(chanceWhite)) {
 							if (saizenAlpha == "B2" || saizenAlpha == "B7" || saizenAlpha == "G2" || saizenAlpha == "G7") {
 								xUmu = "有";
 							}
@@ -109,13 +115,17 @@ namespace edaxGUI {
 
 		/// <summary>
 		/// 前から解析
+		/// Runs on a worker thread, so the form's controls are read and written through Invoke.
 		/// </summary>
 		private void kaiseki() {
-			this.kaisekiFlg = true;
-			this.contFalse();
-			this.txtKifu.Text = "";
+			string moveNum = "";
+			this.Invoke(new MethodInvoker(() => {
+				this.contFalse();
+				this.txtKifu.Text = "";
+				this.txtKifuRedo.Text = gui.kifu;
+				moveNum = txtMoveNum.Text;
+			}));
 			this.kifu = "";
-			this.txtKifuRedo.Text = gui.kifu;
 			this.kifuRedo = gui.kifu;
 			int turn = 0;
 			int iTurn = 0;
@@ -129,22 +139,22 @@ namespace edaxGUI {
 			//交換白合計チャンス数
 			int whiteChanceAft = 0;
 
-			chartAnalyze.Series.Clear();
+			this.Invoke(new MethodInvoker(() => chartAnalyze.Series.Clear()));
 			Regex regex = new Regex("^[0-9]+$");
 			// Non-digit input leaves the controls enabled and skips the run. Digits only, so
 			// negative numbers never reach the limit check.
-			if (!regex.IsMatch(txtMoveNum.Text)) {
-				this.contTrue();
+			if (!regex.IsMatch(moveNum)) {
+				this.Invoke(new MethodInvoker(this.contTrue));
 				this.kaisekiFlg = false;
 				return;
 			}
-			int chanceNum = Convert.ToInt32(txtMoveNum.Text);
+			int chanceNum = Convert.ToInt32(moveNum);
 			if (chanceNum > 60) {
-				this.contTrue();
+				this.Invoke(new MethodInvoker(this.contTrue));
 				this.kaisekiFlg = false;
 				return;
 			}
-			prog.Maximum = chanceNum;
+			this.Invoke(new MethodInvoker(() => prog.Maximum = chanceNum));
 			
 			Series seriesBlack = new Series();
 			seriesBlack.ChartType = SeriesChartType.Line;
@@ -171,13 +181,13 @@ namespace edaxGUI {
 				maxTurn = kifuRedo.Length / 2;
 			}
 
-			listKifu.Items.Clear();
+			this.Invoke(new MethodInvoker(() => listKifu.Items.Clear()));
 
 			//盤面表示
 			edaxProcess.newBoard(p);
 			edaxProcess.show(p, ref turn, ref kifu, ref flgGameOver);
 
-			listKifu.BeginUpdate();
+			this.Invoke(new MethodInvoker(() => listKifu.BeginUpdate()));
 			//棋譜を取り出して前から手数までAnalyze(EX)実行
 			for (int i = 0; i < maxTurn; i++) {
 				if (i >= chanceNum) {
@@ -211,8 +221,10 @@ namespace edaxGUI {
 					seriesWhite.Points.AddXY(i + 1, vo.iChance);
 					tWhite++;
 				}
-				listKifu.Items.Add(item);
-				prog.Value = i;
+				this.Invoke(new MethodInvoker(() => {
+					listKifu.Items.Add(item);
+					prog.Value = i;
+				}));
 				Thread.Sleep(50);
 			}
 
@@ -250,33 +262,35 @@ namespace edaxGUI {
 					tWhite++;
 
 				}
-				listKifu.Items.Add(item);
+				this.Invoke(new MethodInvoker(() => listKifu.Items.Add(item)));
 				Thread.Sleep(50);
 				maxTurn++;
-				prog.Value = maxTurn;
+				this.Invoke(new MethodInvoker(() => prog.Value = maxTurn));
 			}
 			
 
-			listKifu.EndUpdate();
+			this.Invoke(new MethodInvoker(() => {
+				listKifu.EndUpdate();
 
-			//棋譜と平均値を算出
-			this.txtKifu.Text = this.kifu;
-			this.txtBlackChance.Text = blackChance.ToString();
-			this.txtWhiteChance.Text = whiteChance.ToString();
-			this.txtBlackChanceAft.Text = blackChanceAft.ToString();
-			this.txtWhiteChanceAft.Text = whiteChanceAft.ToString();
-			// Only moves played past the recorded game count here, so the divisor is maxTurn minus
-			// the recorded move count. Example: 20 recorded moves and a limit of 30 give 10 extra
-			// moves, and 14 black chances average 1.4. If no extra move is played the divisor is
-			// zero, and double division then shows NaN rather than throwing.
-			double blackAvg = (double)blackChanceAft / (maxTurn - kifuRedo.Length / 2);
-			this.txtBlackAvAft.Text = Math.Round(blackAvg, 2).ToString();
-			double whiteAvg = (double)whiteChanceAft / (maxTurn - kifuRedo.Length / 2);
-			this.txtWhiteAvAft.Text = Math.Round(whiteAvg, 2).ToString();
+				//棋譜と平均値を算出
+				this.txtKifu.Text = this.kifu;
+				this.txtBlackChance.Text = blackChance.ToString();
+				this.txtWhiteChance.Text = whiteChance.ToString();
+				this.txtBlackChanceAft.Text = blackChanceAft.ToString();
+				this.txtWhiteChanceAft.Text = whiteChanceAft.ToString();
+				// Only moves played past the recorded game count here, so the divisor is maxTurn minus
+				// the recorded move count. Example: 20 recorded moves and a limit of 30 give 10 extra
+				// moves, and 14 black chances average 1.4. If no extra move is played the divisor is
+				// zero, and double division then shows NaN rather than throwing.
+				double blackAvg = (double)blackChanceAft / (maxTurn - kifuRedo.Length / 2);
+				this.txtBlackAvAft.Text = Math.Round(blackAvg, 2).ToString();
+				double whiteAvg = (double)whiteChanceAft / (maxTurn - kifuRedo.Length / 2);
+				this.txtWhiteAvAft.Text = Math.Round(whiteAvg, 2).ToString();
 
-			this.chartAnalyze.Series.Add(seriesBlack);
-			this.chartAnalyze.Series.Add(seriesWhite);
-			this.contTrue();
+				this.chartAnalyze.Series.Add(seriesBlack);
+				this.chartAnalyze.Series.Add(seriesWhite);
+				this.contTrue();
+			}));
 			
 			// Puts the engine back on the recorded game so the main window's board matches its own
 			// record again.
@@ -284,7 +298,7 @@ namespace edaxGUI {
 			edaxProcess.show(p, ref turn, ref kifu, ref flgGameOver);
 			edaxProcess.play(kifuRedo, p);
 			edaxProcess.show(p, ref turn, ref kifu, ref flgGameOver);
-			prog.Value = prog.Maximum;
+			this.Invoke(new MethodInvoker(() => prog.Value = prog.Maximum));
 			this.kaisekiFlg = false;
 		}
 
@@ -292,8 +306,9 @@ namespace edaxGUI {
 		/// 前から解析実行ボタンイベント
 		/// </summary>
 		private void btnKaiseki_Click(object sender, EventArgs e) {
-			// The analysis runs on a plain worker thread, and kaiseki reads and writes form
-			// controls directly from that thread.
+			// The analysis runs on a plain worker thread. The flag is set before it starts, so the
+			// window cannot close before kaiseki's first Invoke.
+			this.kaisekiFlg = true;
 			Thread thKaiseki = new Thread(kaiseki);
 			thKaiseki.Start();
 		}
@@ -339,7 +354,7 @@ namespace edaxGUI {
 		/// 解析中ウィンドウを閉じるイベントを制御
 		/// </summary>
 		private void AnalyzeEX_FormClosing(object sender, FormClosingEventArgs e) {
-			// kaiseki sets this flag for the whole run and clears it on every return path, so the
+			// The flag is set for the whole run and kaiseki clears it on every return path, so the
 			// window cannot close while the engine is mid-replay.
 			if (kaisekiFlg) {
 				MessageBox.Show("解析中のため閉じれません", "エラー");

@@ -124,6 +124,36 @@ namespace edaxGUI.Tests
         }
 
         [Fact]
+        public void ForwardAnalysisWorksItsWindowFromItsThreadAndKeepsItOpenMeanwhile()
+        {
+            Gui.Run(() =>
+            {
+                edaxGUI gui = Gui.Open();
+                Process engine = edaxProcess.createNewProcess();
+                AnalyzeEX window = new AnalyzeEX(engine, gui.kifu, gui);
+                window.Show();
+                Gui.Field<TextBox>(window, "txtMoveNum").Text = "2";
+                Button start = Gui.Field<Button>(window, "btnKaiseki");
+                bool check = Control.CheckForIllegalCrossThreadCalls;
+                Control.CheckForIllegalCrossThreadCalls = true;
+                try
+                {
+                    start.PerformClick();
+                    window.Close();
+                    Assert.False(window.IsDisposed);
+                    Gui.Until(() => start.Enabled && !Gui.Field<bool>(window, "kaisekiFlg"));
+                }
+                finally { Control.CheckForIllegalCrossThreadCalls = check; }
+                Assert.Contains("解析中のため閉じれません", Gui.Messages);
+                Assert.Equal(2, Gui.Field<ListView>(window, "listKifu").Items.Count);
+                window.Close();
+                edaxProcess.quit(engine);
+                engine.WaitForExit();
+                Gui.Close(gui);
+            });
+        }
+
+        [Fact]
         public void AnalysisLinesAreStoredLastMoveFirstAndRejectionsSwitchToBook()
         {
             Gui.Run(() =>
