@@ -585,13 +585,13 @@ namespace edaxGUI {
                     {
                         MessageBox.Show("Draw Game!", "Result");
                     }
-                    ed.com_turn = EdaxConst.TURN_NON;
                     ed.Invoke(new MethodInvoker(() =>
                     {
                         ed.edaxBlack.Checked = false;
                         ed.edaxWhite.Checked = false;
                         ed.edaxNo.Checked = true;
                     }));
+                    ed.com_turn = EdaxConst.TURN_NON;
                 }
             }
             else if (!ev.Data.Equals("") && ev.Data.Length >= 75)
