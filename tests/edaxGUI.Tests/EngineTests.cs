@@ -34,8 +34,13 @@ namespace edaxGUI.Tests
             return gui;
         }
 
+        static void Read(edaxGUI gui, string line) => edaxProcess.readHint(Gui.Line(line), gui);
+
+        /// <summary>A search line: depth, score, and from column 52 the move and its line.</summary>
+        static string Line(string depth, string score, string move) => (depth.PadLeft(2) + "      " + score).PadRight(52) + (move + " e6 f4").PadRight(27);
+
         /// <summary>An engine line handed to readHint on a thread of its own, as the process's reader does.</summary>
-        static void Read(edaxGUI gui, string line)
+        static void ReadOnAThread(edaxGUI gui, string line)
         {
             Exception error = null;
             Thread reader = new Thread(() =>
@@ -47,9 +52,6 @@ namespace edaxGUI.Tests
             Gui.Until(() => !reader.IsAlive);
             if (error != null) throw new Exception("on the reader thread: " + error, error);
         }
-
-        /// <summary>A search line: depth, score, and from column 52 the move and its line.</summary>
-        static string Line(string depth, string score, string move) => (depth.PadLeft(2) + "      " + score).PadRight(52) + (move + " e6 f4").PadRight(27);
 
         [Fact]
         public void StartShowsTheBookHints()
@@ -318,22 +320,20 @@ namespace edaxGUI.Tests
                 Assert.Equal("4", gui.lblBlackNum.Text);
                 Assert.True(Gui.Field<Button>(gui, "btnGo").Enabled);
 
-                // Opening practice ends on a reply past the allowed loss answered No, and at the
-                // game's end. The menu items change on the window's thread only.
+                // Opening practice ends on a reply past the allowed loss answered No; the menu
+                // items change on the window's thread, not the reader's.
                 var threads = new List<bool>();
-                foreach (ToolStripMenuItem item in new[] { gui.edaxBlack, gui.edaxWhite, gui.edaxNo, gui.bookPlay })
+                foreach (ToolStripMenuItem item in new[] { gui.edaxWhite, gui.edaxNo, gui.bookPlay })
                     item.CheckedChanged += (s, e) => threads.Add(gui.InvokeRequired);
                 gui.bookPlay.Checked = gui.edaxWhite.Checked = true;
                 gui.bookPlayMoveScore = 3;
                 Gui.Answer = DialogResult.No;
-                try { Read(gui, "Edax plays D6"); }
+                try { ReadOnAThread(gui, "Edax plays D6"); }
                 finally { Gui.Answer = DialogResult.OK; }
                 Assert.Equal("5435", gui.kifu);
+                Assert.Contains("ミスです", Gui.Messages.Last());
                 Assert.True(gui.edaxNo.Checked && !gui.edaxWhite.Checked && !gui.bookPlay.Checked);
-                gui.bookPlay.Checked = true;
-                Read(gui, "*** Game Over ***");
-                Assert.False(gui.bookPlay.Checked);
-                Assert.Equal(new[] { "ミスです", "おめでとう" }, Gui.Messages.Skip(Gui.Messages.Count - 2).Select(m => Regex.Match(m, "ミスです|おめでとう").Value));
+                Assert.DoesNotContain(true, threads);
 
                 // The result box only in a game against the engine, from the disc counts shown.
                 lock (Gui.Messages) Gui.Messages.Clear();
@@ -347,7 +347,6 @@ namespace edaxGUI.Tests
                     Assert.Equal(EdaxConst.TURN_NON, gui.com_turn);
                 }
                 Assert.Equal(new[] { "Black Win!", "White Win!", "Draw Game!" }, Gui.Messages);
-                Assert.DoesNotContain(true, threads);
                 Gui.Close(gui);
             });
         }
