@@ -56,10 +56,14 @@ namespace edaxGUI.Tests
         [Fact]
         public void StartShowsTheBookHints()
         {
+            // a hint count that isn't in the menu starts as 4, saved back
+            Settei.setHintNum("x");
             Gui.Run(() =>
             {
                 edaxGUI gui = Open();
                 Assert.False(gui.flgFirstLoad);
+                Assert.True(Gui.Item(gui, "hint4").Checked);
+                Assert.Equal("4", Settei.getHintNum());
                 foreach (string square in new[] { "D3", "C4", "F5", "E6" })
                 {
                     Assert.Equal("(book)", At(gui.depths, square).Text);
