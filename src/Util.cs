@@ -389,7 +389,7 @@ namespace edaxGUI
         public static bool getFlgMovePerfect(int level,int kifuLength)
         {
             //読み残り深さ
-            int usoreIshouNonukeNashi =  ((64 - (kifuLength / 2)-4)); 
+            int remainingDepth = 64 - kifuLength / 2 - 4;
 
 
             bool flgMovePerfect = false;
@@ -399,70 +399,70 @@ namespace edaxGUI
             if (level <= 10)
             {
 
-                if (usoreIshouNonukeNashi <= (2 * (level)))
+                if (remainingDepth <= 2 * level)
                 {
                     return true;
                 }
             }
             else if (level <= 12)
             {
-                if (usoreIshouNonukeNashi <= 21)
+                if (remainingDepth <= 21)
                 {
                     return true;
                 }
             }
             else if (level <= 18)
             {
-                if (usoreIshouNonukeNashi <= 21)
+                if (remainingDepth <= 21)
                 {
                     return true;
                 }
             }
             else if (level <= 21)
             {
-                if (usoreIshouNonukeNashi <= 24)
+                if (remainingDepth <= 24)
                 {
                     return true;
                 }
             }
             else if (level <= 24)
             {
-                if (usoreIshouNonukeNashi <= 24)
+                if (remainingDepth <= 24)
                 {
                     return true;
                 }
             }
             else if (level <= 27)
             {
-                if (usoreIshouNonukeNashi <= 27)
+                if (remainingDepth <= 27)
                 {
                     return true;
                 }
             }
             else if (level < 30)
             {
-                if (usoreIshouNonukeNashi <= 27)
+                if (remainingDepth <= 27)
                 {
                     return true;
                 }
             }
             else if (level <= 31)
             {
-                if (usoreIshouNonukeNashi <= 30)
+                if (remainingDepth <= 30)
                 {
                     return true;
                 }
             }
             else if (level <= 33)
             {
-                if (usoreIshouNonukeNashi <= 30)
+                if (remainingDepth <= 30)
                 {               
                     return true;
                 }
             }
             else if (level <= 35)
             {
-                if (usoreIshouNonukeNashi <= 30)
+                if (remainingDepth <= 30)
                 {
                     return true;
                 }
