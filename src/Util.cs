@@ -33,38 +33,38 @@ namespace edaxGUI
             // F5 gives 4*8 + 5 = 37.
             kifu = kifu.ToUpper();
             kifu = kifu.Trim();
-            string charttor = kifu.Substring(0, 1);
+            string column = kifu.Substring(0, 1);
             string num = kifu.Substring(1, 1);
-            switch (charttor)
+            switch (column)
             {
                 case "A":
-                    charttor = "0";
+                    column = "0";
                     break;
                 case "B":
-                    charttor = "1";
+                    column = "1";
                     break;
                 case "C":
-                    charttor = "2";
+                    column = "2";
                     break;
                 case "D":
-                    charttor = "3";
+                    column = "3";
                     break;
                 case "E":
-                    charttor = "4";
+                    column = "4";
                     break;
                 case "F":
-                    charttor = "5";
+                    column = "5";
                     break;
                 case "G":
-                    charttor = "6";
+                    column = "6";
                     break;
                 case "H":
-                    charttor = "7";
+                    column = "7";
                     break;
             }
             // A letter outside A-H stays unchanged and makes Convert.ToInt32 throw
             // FormatException.
-            int ret = (Convert.ToInt32(num) - 1) * 8 + Convert.ToInt32(charttor);
+            int ret = (Convert.ToInt32(num) - 1) * 8 + Convert.ToInt32(column);
 
             return ret;
         }
@@ -79,34 +79,34 @@ namespace edaxGUI
             // becomes "54". An odd trailing character is ignored.
             for (int i = 0; i < kifu.Length / 2; i++)
             {
-                string charttor = kifu.Substring(i * 2, 1);
+                string column = kifu.Substring(i * 2, 1);
                 string num = kifu.Substring(i * 2 + 1, 1);
 
-                switch (charttor)
+                switch (column)
                 {
                     case "A":
-                        charttor = "0";
+                        column = "0";
                         break;
                     case "B":
-                        charttor = "1";
+                        column = "1";
                         break;
                     case "C":
-                        charttor = "2";
+                        column = "2";
                         break;
                     case "D":
-                        charttor = "3";
+                        column = "3";
                         break;
                     case "E":
-                        charttor = "4";
+                        column = "4";
                         break;
                     case "F":
-                        charttor = "5";
+                        column = "5";
                         break;
                     case "G":
-                        charttor = "6";
+                        column = "6";
                         break;
                     case "H":
-                        charttor = "7";
+                        column = "7";
                         break;
                 }
                 switch (num)
@@ -136,7 +136,7 @@ namespace edaxGUI
                         num = "7";
                         break;
                 }
-                new_kifu.Append(charttor + num);
+                new_kifu.Append(column + num);
             }
             return new_kifu.ToString();
         }
@@ -146,33 +146,33 @@ namespace edaxGUI
             StringBuilder new_kifu = new StringBuilder();
             for (int i = 0; i < kifu.Length / 2; i++)
             {
-                string charttor = kifu.Substring(i * 2, 1);
+                string column = kifu.Substring(i * 2, 1);
                 string num = kifu.Substring(i * 2 + 1, 1);
-                switch (charttor)
+                switch (column)
                 {
                     case "0":
-                        charttor = "A";
+                        column = "A";
                         break;
                     case "1":
-                        charttor = "B";
+                        column = "B";
                         break;
                     case "2":
-                        charttor = "C";
+                        column = "C";
                         break;
                     case "3":
-                        charttor = "D";
+                        column = "D";
                         break;
                     case "4":
-                        charttor = "E";
+                        column = "E";
                         break;
                     case "5":
-                        charttor = "F";
+                        column = "F";
                         break;
                     case "6":
-                        charttor = "G";
+                        column = "G";
                         break;
                     case "7":
-                        charttor = "H";
+                        column = "H";
                         break;
                 }
                 switch (num)
@@ -202,7 +202,7 @@ namespace edaxGUI
                         num = "8";
                         break;
                 }
-                new_kifu.Append(charttor + num);
+                new_kifu.Append(column + num);
             }
             return new_kifu.ToString();
         }
@@ -211,34 +211,34 @@ namespace edaxGUI
         {
             // Only the first and third characters are used, so the second character is never
             // checked.
-            string charttor = kifu.Substring(0, 1);
+            string column = kifu.Substring(0, 1);
             string num = kifu.Substring(2, 1);
 
-            switch (charttor)
+            switch (column)
             {
                 case "0":
-                    charttor = "A";
+                    column = "A";
                     break;
                 case "1":
-                    charttor = "B";
+                    column = "B";
                     break;
                 case "2":
-                    charttor = "C";
+                    column = "C";
                     break;
                 case "3":
-                    charttor = "D";
+                    column = "D";
                     break;
                 case "4":
-                    charttor = "E";
+                    column = "E";
                     break;
                 case "5":
-                    charttor = "F";
+                    column = "F";
                     break;
                 case "6":
-                    charttor = "G";
+                    column = "G";
                     break;
                 case "7":
-                    charttor = "H";
+                    column = "H";
                     break;
             }
             switch (num)
@@ -269,7 +269,7 @@ namespace edaxGUI
                     break;
             }
 
-            return (charttor + num);
+            return (column + num);
         }
         //GGF棋譜ファイルの読み込み
         public static KifuInfo makeKifuInfo(string fileGGFName)
@@ -543,7 +543,7 @@ namespace edaxGUI
                 for (int i = 0; i < kifu.Length; i += 2)
                 {
                     string num = kifu.Substring(i + 1, 1);
-                    string charttor = kifu.Substring(i, 1);
+                    string column = kifu.Substring(i, 1);
 
                     switch (num)
                     {
@@ -572,34 +572,34 @@ namespace edaxGUI
                             num = num.Replace("8", "H");
                             break;
                     }
-                    switch (charttor)
+                    switch (column)
                     {
                         case "A":
-                            charttor = charttor.Replace("A", "1");
+                            column = column.Replace("A", "1");
                             break;
                         case "B":
-                            charttor = charttor.Replace("B", "2");
+                            column = column.Replace("B", "2");
                             break;
                         case "C":
-                            charttor = charttor.Replace("C", "3");
+                            column = column.Replace("C", "3");
                             break;
                         case "D":
-                            charttor = charttor.Replace("D", "4");
+                            column = column.Replace("D", "4");
                             break;
                         case "E":
-                            charttor = charttor.Replace("E", "5");
+                            column = column.Replace("E", "5");
                             break;
                         case "F":
-                            charttor = charttor.Replace("F", "6");
+                            column = column.Replace("F", "6");
                             break;
                         case "G":
-                            charttor = charttor.Replace("G", "7");
+                            column = column.Replace("G", "7");
                             break;
                         case "H":
-                            charttor = charttor.Replace("H", "8");
+                            column = column.Replace("H", "8");
                             break;
                     }
-                    new_Kifu.Append(num + charttor);
+                    new_Kifu.Append(num + column);
                 }
             }
             return new_Kifu.ToString();
@@ -615,34 +615,34 @@ namespace edaxGUI
             {
                 for (int i = 0; i < kifu.Length; i += 2)
                 {
-                    string charttor = kifu.Substring(i, 1);
+                    string column = kifu.Substring(i, 1);
                     string num = kifu.Substring(i + 1, 1);
 
-                    switch (charttor)
+                    switch (column)
                     {
                         case "A":
-                            charttor = charttor.Replace("A", "H");
+                            column = column.Replace("A", "H");
                             break;
                         case "B":
-                            charttor = charttor.Replace("B", "G");
+                            column = column.Replace("B", "G");
                             break;
                         case "C":
-                            charttor = charttor.Replace("C", "F");
+                            column = column.Replace("C", "F");
                             break;
                         case "D":
-                            charttor = charttor.Replace("D", "E");
+                            column = column.Replace("D", "E");
                             break;
                         case "E":
-                            charttor = charttor.Replace("E", "D");
+                            column = column.Replace("E", "D");
                             break;
                         case "F":
-                            charttor = charttor.Replace("F", "C");
+                            column = column.Replace("F", "C");
                             break;
                         case "G":
-                            charttor = charttor.Replace("G", "B");
+                            column = column.Replace("G", "B");
                             break;
                         case "H":
-                            charttor = charttor.Replace("H", "A");
+                            column = column.Replace("H", "A");
                             break;
                     }
                     switch (num)
@@ -672,7 +672,7 @@ namespace edaxGUI
                             num = num.Replace("8", "1");
                             break;
                     }
-                    new_Kifu.Append(charttor + num);
+                    new_Kifu.Append(column + num);
                 }
             }
             return new_Kifu.ToString();
@@ -689,7 +689,7 @@ namespace edaxGUI
                 for (int i = 0; i < kifu.Length; i += 2)
                 {
                     string num = kifu.Substring(i + 1, 1);
-                    string charttor = kifu.Substring(i, 1);
+                    string column = kifu.Substring(i, 1);
 
                     switch (num)
                     {
@@ -718,34 +718,34 @@ namespace edaxGUI
                             num = num.Replace("8", "A");
                             break;
                     }
-                    switch (charttor)
+                    switch (column)
                     {
                         case "A":
-                            charttor = charttor.Replace("A", "8");
+                            column = column.Replace("A", "8");
                             break;
                         case "B":
-                            charttor = charttor.Replace("B", "7");
+                            column = column.Replace("B", "7");
                             break;
                         case "C":
-                            charttor = charttor.Replace("C", "6");
+                            column = column.Replace("C", "6");
                             break;
                         case "D":
-                            charttor = charttor.Replace("D", "5");
+                            column = column.Replace("D", "5");
                             break;
                         case "E":
-                            charttor = charttor.Replace("E", "4");
+                            column = column.Replace("E", "4");
                             break;
                         case "F":
-                            charttor = charttor.Replace("F", "3");
+                            column = column.Replace("F", "3");
                             break;
                         case "G":
-                            charttor = charttor.Replace("G", "2");
+                            column = column.Replace("G", "2");
                             break;
                         case "H":
-                            charttor = charttor.Replace("H", "1");
+                            column = column.Replace("H", "1");
                             break;
                     }
-                    new_Kifu.Append(num + charttor);
+                    new_Kifu.Append(num + column);
                 }
             }
             return new_Kifu.ToString();
@@ -931,7 +931,7 @@ namespace edaxGUI
             // switch and leave an empty part.
             for (int k = 0; k < kifu.Length / 2; k++)
             {
-                string charttor = kifu.Substring(k * 2, 1);
+                string column = kifu.Substring(k * 2, 1);
                 string num = kifu.Substring(k * 2 + 1, 1);
                 string charTemp = "";
                 string ltemp = "";
@@ -945,7 +945,7 @@ namespace edaxGUI
                 }
                 else if (kaiten == "D3")
                 {
-                    switch (charttor)
+                    switch (column)
                     {
                         case "A":
                             ltemp = "8";
@@ -1005,7 +1005,7 @@ namespace edaxGUI
                 }
                 else if (kaiten == "C4")
                 {
-                    switch (charttor)
+                    switch (column)
                     {
                         case "A":
                             charTemp = "H";
@@ -1065,7 +1065,7 @@ namespace edaxGUI
                 }
                 else if (kaiten == "E6")
                 {
-                    switch (charttor)
+                    switch (column)
                     {
                         case "A":
                             ltemp = "1";
@@ -1157,12 +1157,12 @@ namespace edaxGUI
                         // Any trailing odd character in buff is dropped by the integer division.
                         for (int k = 3; k < buff.Length / 2; k++)
                         {
-                            string charttor = buff.Substring(k * 2, 1);
+                            string column = buff.Substring(k * 2, 1);
                             string num = buff.Substring(k * 2 + 1, 1);
                             string charTemp = "";
                             string ltemp = "";
 
-                            switch (charttor)
+                            switch (column)
                             {
                                 case "A":
                                     ltemp = "1";
