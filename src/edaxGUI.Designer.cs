@@ -32,7 +32,7 @@ namespace edaxGUI
             this.棋譜入力ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.棋譜を入力数字形式ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.棋譜を出力ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.データベースを読み込むPNGToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.データベースを読み込むPGNToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.データベースを読み込むToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.盤面を出力１ラインToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.終了ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -191,7 +191,7 @@ namespace edaxGUI
             this.棋譜入力ToolStripMenuItem,
             this.棋譜を入力数字形式ToolStripMenuItem,
             this.棋譜を出力ToolStripMenuItem,
-            this.データベースを読み込むPNGToolStripMenuItem,
+            this.データベースを読み込むPGNToolStripMenuItem,
             this.データベースを読み込むToolStripMenuItem,
             this.盤面を出力１ラインToolStripMenuItem,
             this.終了ToolStripMenuItem});
@@ -222,11 +222,11 @@ namespace edaxGUI
             resources.ApplyResources(this.棋譜を出力ToolStripMenuItem, "棋譜を出力ToolStripMenuItem");
             this.棋譜を出力ToolStripMenuItem.Click += new System.EventHandler(this.棋譜を出力ToolStripMenuItem_Click);
             // 
-            // データベースを読み込むPNGToolStripMenuItem
+            // データベースを読み込むPGNToolStripMenuItem
             // 
-            this.データベースを読み込むPNGToolStripMenuItem.Name = "データベースを読み込むPNGToolStripMenuItem";
-            resources.ApplyResources(this.データベースを読み込むPNGToolStripMenuItem, "データベースを読み込むPNGToolStripMenuItem");
-            this.データベースを読み込むPNGToolStripMenuItem.Click += new System.EventHandler(this.データベースを読み込むPGNToolStripMenuItem_Click);
+            this.データベースを読み込むPGNToolStripMenuItem.Name = "データベースを読み込むPGNToolStripMenuItem";
+            resources.ApplyResources(this.データベースを読み込むPGNToolStripMenuItem, "データベースを読み込むPGNToolStripMenuItem");
+            this.データベースを読み込むPGNToolStripMenuItem.Click += new System.EventHandler(this.データベースを読み込むPGNToolStripMenuItem_Click);
             // 
             // データベースを読み込むToolStripMenuItem
             // 
@@ -1227,7 +1227,7 @@ namespace edaxGUI
         private System.Windows.Forms.ToolStripMenuItem データベースを読み込むToolStripMenuItem;
         private System.Windows.Forms.ToolTip toolTipGameInfo;
         private System.Windows.Forms.ToolStripMenuItem データベース設定ToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem データベースを読み込むPNGToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem データベースを読み込むPGNToolStripMenuItem;
         public System.Windows.Forms.Label lblDBname;
         private System.Windows.Forms.ToolStripMenuItem 棋譜コンバーター起動ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 反転ToolStripMenuItem;

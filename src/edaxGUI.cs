@@ -111,7 +111,7 @@ namespace edaxGUI
 
             //2010.06.01 5.0.0用に変更
             //2009.11.22 4.0.6bkより表示
-            データベースを読み込むPNGToolStripMenuItem.Visible = true;
+            データベースを読み込むPGNToolStripMenuItem.Visible = true;
             //2009.11.30 4.0.7beta_devより表示
             データベースを読み込むToolStripMenuItem.Visible = true;
             データベース設定ToolStripMenuItem.Visible = true;
@@ -1780,7 +1780,7 @@ namespace edaxGUI
 
 
         #region データベース機能
-        #region EGFの読み込み
+        #region GGFの読み込み
         //2007/11/04
         private void データベースを読み込むToolStripMenuItem_Click(object sender, EventArgs e)
         {

@@ -35,7 +35,7 @@ namespace edaxGUI.Tests
             Gui.Run(() =>
             {
                 edaxGUI gui = Gui.Open();
-                Load(gui, "データベースを読み込むPNGToolStripMenuItem", "games.txt");
+                Load(gui, "データベースを読み込むPGNToolStripMenuItem", "games.txt");
 
                 Assert.Equal(new[] { "alice", "bob", "+16", "2021.05.06_10:00:00", "F5D6C5F6" }, Row(gui, 0));
                 Assert.Equal(new[] { "carol", "dave", "-4", "2021.05.07_11:00:00", "F5D6C3" }, Row(gui, 1));
