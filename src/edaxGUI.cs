@@ -368,18 +368,16 @@ namespace edaxGUI
             {
                 //8で割るとちょうどいい
                 String[] wk1 = size.Split(',');
-                // The saved size is "height,width", so the value named height here is the width
-                // and the other way round. The pair still reaches SetBounds in width, height
-                // order.
-                Int32 height = Convert.ToInt32(wk1[1]);
-                Int32 width = Convert.ToInt32(wk1[0]);
+                // The saved size is "height,width".
+                Int32 width = Convert.ToInt32(wk1[1]);
+                Int32 height = Convert.ToInt32(wk1[0]);
 
                 String[] wk2 = location.Split(',');
                 Int32 x = Convert.ToInt32(wk2[0]);
                 Int32 y = Convert.ToInt32(wk2[1]);
                 // A size below 870x640 is restored, but resize() keeps the initial layout until
                 // the window grows.
-                SetBounds(x, y, height, width);
+                SetBounds(x, y, width, height);
 
             }
             else
