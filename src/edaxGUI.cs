@@ -576,7 +576,7 @@ namespace edaxGUI
                 if (indexAnalyzeKifu() != -1 && kifu.Length > 0)
                 {
                     kifuNumGo(kifu.Length / 2);
-                    showAnakyzeHint(kifu.Length / 2 + 1);
+                    showAnalyzeHint(kifu.Length / 2 + 1);
                 }
                 else
                 {
@@ -616,7 +616,7 @@ namespace edaxGUI
                 if (indexAnalyzeKifu() != -1 && kifu.Length > 0)
                 {
                     kifuNumGo(kifu.Length / 2);
-                    showAnakyzeHint(kifu.Length / 2 + 1);
+                    showAnalyzeHint(kifu.Length / 2 + 1);
                 }
                 else
                 {
@@ -694,7 +694,7 @@ namespace edaxGUI
                 if (indexAnalyzeKifu() != -1)
                 {
                     kifuNumGo(kifu.Length / 2);
-                    showAnakyzeHint(kifu.Length / 2 + 1);
+                    showAnalyzeHint(kifu.Length / 2 + 1);
                 }
                 else
                 {
@@ -1073,7 +1073,7 @@ namespace edaxGUI
         /// and the record is kept in redoKifu first. An empty record returns before anything is
         /// sent to the engine.
         /// </summary>
-        private void analyzeing()
+        private void analyzing()
         {
             //ヒント実行中なら実行を停止
             if (flgThinking)
@@ -1116,7 +1116,7 @@ namespace edaxGUI
             clearLabel(used);
             clearLabel(depths);
             analyzeKifu = kifu;
-            analyzeing();
+            analyzing();
         }
 
         private void edaxNo_Click(object sender, EventArgs e)
@@ -2256,94 +2256,94 @@ namespace edaxGUI
                 kifuNumGo(index);
                 if (研究モード.Checked == true)
                 {
-                    showAnakyzeHint(index + 1);
+                    showAnalyzeHint(index + 1);
                 }
             }
         }
 
         /// <summary>
-        /// depth is a 1-based move number. iAnalyze is ordered last move first, so move n is at
+        /// moveNum is a 1-based move number. iAnalyze is ordered last move first, so move n is at
         /// index Count - n. With 30 analysed moves, move 1 is at index 29. Move numbers past the
         /// analysed length are ignored.
         /// </summary>
-        private void showAnakyzeHint(int depth)
+        private void showAnalyzeHint(int moveNum)
         {
-            if (depth > iAnalyze.Count) { return; }
+            if (moveNum > iAnalyze.Count) { return; }
 
             // Shows the value of the move actually played, and then, if present, the engine's best
             // alternative on its own square.
-            Int32 iVacantKifu = Util.ConvertKifuToInt(iAnalyze[iAnalyze.Count - (depth)].kifu);
-            scores[iVacantKifu].Text = iAnalyze[iAnalyze.Count - (depth)].value;
-            scores[iVacantKifu].Refresh();
+            Int32 iSquare = Util.ConvertKifuToInt(iAnalyze[iAnalyze.Count - moveNum].kifu);
+            scores[iSquare].Text = iAnalyze[iAnalyze.Count - moveNum].value;
+            scores[iSquare].Refresh();
 
             // Book moves are drawn in sky blue with "(book)". Searched moves show the level in
             // brackets and are coloured lime for a value of 0 or more, orange for a negative one.
-            if (iAnalyze[iAnalyze.Count - (depth)].detail != null &&
-                iAnalyze[iAnalyze.Count - (depth)].detail.Equals("BOOK"))
+            if (iAnalyze[iAnalyze.Count - moveNum].detail != null &&
+                iAnalyze[iAnalyze.Count - moveNum].detail.Equals(EdaxConst.MSGBOOK))
             {
-                depths[iVacantKifu].Invoke(new MethodInvoker(() =>
+                depths[iSquare].Invoke(new MethodInvoker(() =>
                 {
-                    scores[iVacantKifu].ForeColor = Color.SkyBlue;
-                    depths[iVacantKifu].ForeColor = Color.SkyBlue;
-                    depths[iVacantKifu].Text = "(book)";
-                    depths[iVacantKifu].Refresh();
+                    scores[iSquare].ForeColor = Color.SkyBlue;
+                    depths[iSquare].ForeColor = Color.SkyBlue;
+                    depths[iSquare].Text = "(book)";
+                    depths[iSquare].Refresh();
                 }));
             }
             else
             {
-                depths[iVacantKifu].Invoke(new MethodInvoker(() =>
+                depths[iSquare].Invoke(new MethodInvoker(() =>
                 {
-                    depths[iVacantKifu].Text = "(" + level + ")";
-                    depths[iVacantKifu].Refresh();
+                    depths[iSquare].Text = "(" + level + ")";
+                    depths[iSquare].Refresh();
                 }));
                 // value must parse as an integer. Convert.ToInt32 throws on any other text.
-                if (Convert.ToInt32(iAnalyze[iAnalyze.Count - (depth)].value) >= 0)
+                if (Convert.ToInt32(iAnalyze[iAnalyze.Count - moveNum].value) >= 0)
                 {
-                    scores[iVacantKifu].ForeColor = Color.Lime;
-                    depths[iVacantKifu].ForeColor = Color.Lime;
+                    scores[iSquare].ForeColor = Color.Lime;
+                    depths[iSquare].ForeColor = Color.Lime;
                 }
                 else
                 {
-                    scores[iVacantKifu].ForeColor = Color.Orange;
-                    depths[iVacantKifu].ForeColor = Color.Orange;
+                    scores[iSquare].ForeColor = Color.Orange;
+                    depths[iSquare].ForeColor = Color.Orange;
                 }
             }
             // Null or empty bestValue means the analysis gave no alternative for this move.
-            if (iAnalyze[iAnalyze.Count - (depth)].bestValue != null
-                && !iAnalyze[iAnalyze.Count - (depth)].bestValue.Equals(""))
+            if (iAnalyze[iAnalyze.Count - moveNum].bestValue != null
+                && !iAnalyze[iAnalyze.Count - moveNum].bestValue.Equals(""))
             {
-                iVacantKifu = Util.ConvertKifuToInt(iAnalyze[iAnalyze.Count - (depth)].bestKifu);
-                scores[iVacantKifu].Text = iAnalyze[iAnalyze.Count - (depth)].bestValue;
-                scores[iVacantKifu].Refresh();
+                iSquare = Util.ConvertKifuToInt(iAnalyze[iAnalyze.Count - moveNum].bestKifu);
+                scores[iSquare].Text = iAnalyze[iAnalyze.Count - moveNum].bestValue;
+                scores[iSquare].Refresh();
 
-                if (iAnalyze[iAnalyze.Count - (depth)].detail == null ||
-                    !iAnalyze[iAnalyze.Count - (depth)].detail.Equals("BOOK"))
+                if (iAnalyze[iAnalyze.Count - moveNum].detail == null ||
+                    !iAnalyze[iAnalyze.Count - moveNum].detail.Equals(EdaxConst.MSGBOOK))
                 {
-                    depths[iVacantKifu].Invoke(new MethodInvoker(() =>
+                    depths[iSquare].Invoke(new MethodInvoker(() =>
                     {
-                        depths[iVacantKifu].Text = "(" + level + ")";
-                        depths[iVacantKifu].Refresh();
+                        depths[iSquare].Text = "(" + level + ")";
+                        depths[iSquare].Refresh();
                     }));
-                    if (Convert.ToInt32(iAnalyze[iAnalyze.Count - (depth)].bestValue) >= 0)
+                    if (Convert.ToInt32(iAnalyze[iAnalyze.Count - moveNum].bestValue) >= 0)
                     {
-                        scores[iVacantKifu].ForeColor = Color.Lime;
-                        depths[iVacantKifu].ForeColor = Color.Lime;
+                        scores[iSquare].ForeColor = Color.Lime;
+                        depths[iSquare].ForeColor = Color.Lime;
                     }
                     else
                     {
-                        scores[iVacantKifu].ForeColor = Color.Orange;
-                        depths[iVacantKifu].ForeColor = Color.Orange;
+                        scores[iSquare].ForeColor = Color.Orange;
+                        depths[iSquare].ForeColor = Color.Orange;
                     }
 
                 }
                 else
                 {
-                    depths[iVacantKifu].Invoke(new MethodInvoker(() =>
+                    depths[iSquare].Invoke(new MethodInvoker(() =>
                     {
-                        scores[iVacantKifu].ForeColor = Color.SkyBlue;
-                        depths[iVacantKifu].ForeColor = Color.SkyBlue;
-                        depths[iVacantKifu].Text = "(book)";
-                        depths[iVacantKifu].Refresh();
+                        scores[iSquare].ForeColor = Color.SkyBlue;
+                        depths[iSquare].ForeColor = Color.SkyBlue;
+                        depths[iSquare].Text = "(book)";
+                        depths[iSquare].Refresh();
                     }));
                 }
 
