@@ -127,7 +127,7 @@ namespace edaxGUI {
 			}));
 			this.kifu = "";
 			this.kifuRedo = gui.kifu;
-			int turn = 0;
+			int turn = EdaxConst.TURN_NON;
 			int iTurn = 0;
 			int maxTurn = 0;
 			//黒合計チャンス数
@@ -319,7 +319,7 @@ namespace edaxGUI {
 		private void listKifu_SelectedIndexChanged(object sender, EventArgs e) {
 			bool flgOver = false;
 			string BlackWhite = "";
-			int turn = 0;
+			int turn = EdaxConst.TURN_NON;
 
 			if (listKifu.FocusedItem != null) {
 				//クリックした棋譜取得

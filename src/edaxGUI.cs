@@ -498,11 +498,11 @@ namespace edaxGUI
                 for (int x = 0; x < 8; x++)
                 {
                     int wkInt = board.getBoard(y, x);
-                    if (wkInt == 1)
+                    if (wkInt == EdaxConst.TURN_BLACK)
                     {
                         sb.Append("*");
                     }
-                    else if (wkInt == -1)
+                    else if (wkInt == EdaxConst.TURN_WHITE)
                     {
                         sb.Append("O");
                     }
@@ -648,11 +648,11 @@ namespace edaxGUI
                 kifu = kifu + sPutPoint.Substring(0, 1) + sPutPoint.Substring(2, 1);
                 turn = turn * -1;
                 // After a legal move, if the opponent has no move the turn passes back. If neither
-                // side can move, turn is set to 0, which matches neither colour.
+                // side can move, turn is set to TURN_NON, which matches neither colour.
                 if (board.CheckPass(turn))
                 {
                     turn = turn * -1;
-                    if (board.CheckPass(turn)) { turn = 0; }
+                    if (board.CheckPass(turn)) { turn = EdaxConst.TURN_NON; }
                 }
             }
             else
@@ -894,12 +894,12 @@ namespace edaxGUI
                 {
                     int wkInt = board.getBoard(y, x);
 
-                    if (wkInt == 1)
+                    if (wkInt == EdaxConst.TURN_BLACK)
                     {
                         blackCount++;
                         boards[y * 8 + x].Image = global::edaxGUI.Properties.Resources.kuro;
                     }
-                    else if (wkInt == -1)
+                    else if (wkInt == EdaxConst.TURN_WHITE)
                     {
                         whiteCount++;
                         boards[y * 8 + x].Image = global::edaxGUI.Properties.Resources.siro;
@@ -1020,7 +1020,7 @@ namespace edaxGUI
             edaxNo.Checked = true;
             com_turn = EdaxConst.TURN_NON;
             board.reset();
-            turn = 1;
+            turn = EdaxConst.TURN_BLACK;
             kifu = "";
 
 
@@ -1606,7 +1606,7 @@ namespace edaxGUI
 
             //2009.7.12:実行する直前に盤面をクリア
             board.reset();
-            turn = 1;
+            turn = EdaxConst.TURN_BLACK;
             kifu = "";
             // Unlike undo, this loop does no pass check after each move. Passes are caught only
             // when a move is illegal for the expected side.
