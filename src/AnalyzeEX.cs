@@ -202,8 +202,7 @@ namespace edaxGUI {
 
 				
 				ListViewItem item = new ListViewItem();
-				AnalyzeExVo vo = new AnalyzeExVo();
-				vo = this.getAnalyzeEx(hint, turn);
+				AnalyzeExVo vo = this.getAnalyzeEx(hint, turn);
 
 				item.Text = (i + 1).ToString();
 				item.SubItems.Add(kifuRedo.Substring(i * 2, 2));
@@ -234,8 +233,7 @@ namespace edaxGUI {
 				string[] hint = edaxProcess.hint(10, p);
 				edaxProcess.show(p, ref turn, ref kifu, ref flgGameOver);
 				//解析結果の中で一番評価値の高い手を実行し解析を実行＞ゲームオーバーになるまで
-				AnalyzeExVo vo = new AnalyzeExVo();
-				vo = this.getAnalyzeEx(hint, turn);
+				AnalyzeExVo vo = this.getAnalyzeEx(hint, turn);
 
 				edaxProcess.play(vo.saizen, p);
 				kifu += vo.saizen;
@@ -243,7 +241,7 @@ namespace edaxGUI {
 
 				// maxTurn serves as the running move number here, so it counts every move played,
 				// not just the recorded ones.
-				item.Text = ((maxTurn) + 1).ToString();
+				item.Text = (maxTurn + 1).ToString();
 				item.SubItems.Add(vo.saizen);
 				item.SubItems.Add(vo.value);
 				item.SubItems.Add(vo.iChance.ToString());
@@ -331,10 +329,10 @@ namespace edaxGUI {
 				//盤面リセット
 				edaxProcess.newBoard(p);
 				edaxProcess.show(p, ref turn, ref BlackWhite, ref flgOver);
-				edaxProcess.play(this.kifu.Substring(0, prevNum * 2), p);
+				edaxProcess.play(prevKifu, p);
 
 				gui.kifu = prevKifu;
-				gui.redoKifu = prevKifu;;
+				gui.redoKifu = prevKifu;
 				gui.undoKifu = prevKifu;
 
 				gui.showBoard();

@@ -868,7 +868,7 @@ namespace edaxGUI
                         int depS = Convert.ToInt32(aResult) - Convert.ToInt32(bResult);
                         if (depS > 0)
                         {
-                            kifuInfo.result =  Convert.ToString("+"+depS.ToString());
+                            kifuInfo.result = "+" + depS;
                         }
                         else
                         {

@@ -403,7 +403,6 @@ namespace edaxGUI
         {
             StringBuilder sb = new StringBuilder();
 
-            int index = 1;
             for (int i = iAnalyze.Count - 1; i >= 0; i--)
             {
                 sb.Append(iAnalyze[i].kifu);
@@ -414,7 +413,6 @@ namespace edaxGUI
                 sb.Append(",");
                 sb.Append(iAnalyze[i].bestValue);
                 sb.Append("\r\n");
-                index++;
             }
 
             if (sb.Length != 0)
@@ -1637,15 +1635,13 @@ namespace edaxGUI
             {
                 return;
             }
-            int iKifuNum = Convert.ToInt32(txtKifuNum.Text);
+            int kifuNum = Convert.ToInt32(txtKifuNum.Text);
 
             edaxWhite.Checked = false;
             edaxBlack.Checked = false;
             edaxNo.Checked = true;
             bookPlay.Checked = false;
             com_turn = EdaxConst.TURN_NON;
-
-            int kifuNum = Convert.ToInt32(iKifuNum);
 
             kifuNumGo(kifuNum);
 
@@ -2086,23 +2082,23 @@ namespace edaxGUI
                     boards[y * 8 + x].Location = new System.Drawing.Point((x * width) + 27 * width / 58 + wkAdd, (y * height) + 27 * height / 58 + 28);
                     //2008.1.8 文字サイズ＞枠の文字サイズ-３
                     //2008.1.8 文字サイズ＞枠の文字サイズ-1
-                    scores[y * 8 + x].Size = new System.Drawing.Size(width - 3 * width / 58, (int)(22 * height / 58));
+                    scores[y * 8 + x].Size = new System.Drawing.Size(width - 3 * width / 58, 22 * height / 58);
                     scores[y * 8 + x].Location = new System.Drawing.Point((x * width) + 29 * width / 58 + wkAdd, (y * height) + 30 * height / 58 + 35);
                     // Font points scale with board height against the 518-pixel design size. 518
                     // gives 16pt and 777 gives 24pt, and the integer division drops any fraction
                     // first.
-                    scores[y * 8 + x].Font = new Font("ＭＳ Pゴシック", (float)(picBoard.Size.Height * 16 / 518), FontStyle.Bold, GraphicsUnit.Point, ((byte)(128)));
+                    scores[y * 8 + x].Font = new Font("ＭＳ Pゴシック", picBoard.Size.Height * 16 / 518, FontStyle.Bold, GraphicsUnit.Point, ((byte)(128)));
 
-                    depths[y * 8 + x].Font = new Font("ＭＳ ゴシック", (float)(picBoard.Size.Height * 10 / 518), FontStyle.Bold, GraphicsUnit.Point, ((byte)(128)));
+                    depths[y * 8 + x].Font = new Font("ＭＳ ゴシック", picBoard.Size.Height * 10 / 518, FontStyle.Bold, GraphicsUnit.Point, ((byte)(128)));
                     //2008.1.8 文字サイズ＞枠の文字サイズ-3
-                    depths[y * 8 + x].Size = new System.Drawing.Size(width - 3 * width / 58, (int)(15 * height / 58));
+                    depths[y * 8 + x].Size = new System.Drawing.Size(width - 3 * width / 58, 15 * height / 58);
                     //2008.1.8 口と口の間58-58
                     depths[y * 8 + x].Location = new System.Drawing.Point((x * width) + 29 * width / 58 + wkAdd, (y * height) + 57 * height / 58 + 35);
 
-                    used[y * 8 + x].Font = new Font("ＭＳ ゴシック", (float)(picBoard.Size.Height * 10 / 518), FontStyle.Bold, GraphicsUnit.Point, ((byte)(128)));
+                    used[y * 8 + x].Font = new Font("ＭＳ ゴシック", picBoard.Size.Height * 10 / 518, FontStyle.Bold, GraphicsUnit.Point, ((byte)(128)));
 
                     //2008.1.8 文字サイズ＞枠の文字サイズ-3
-                    used[y * 8 + x].Size = new System.Drawing.Size(width - 3 * width / 58, (int)(15 * height / 58));
+                    used[y * 8 + x].Size = new System.Drawing.Size(width - 3 * width / 58, 15 * height / 58);
                     //2008.1.8 口と口の間116-58
                     used[y * 8 + x].Location = new System.Drawing.Point((x * width) + 29 * width / 58 + wkAdd, (y * height) + 67 * height / 58 + 35);
                 }

@@ -61,7 +61,6 @@ namespace edaxGUI {
             // Only lines with a number in columns 1–2 are move lines. Headers and other text fail
             // TryParse and are ignored.
             if (int.TryParse(ev.Data.Substring(1,2).Trim(), out num)) {
-                int revNum = Convert.ToInt32(ev.Data.Substring(0, 3).Trim());
                 // The engine reports moves in the reverse of the order readAnalyze added them, so
                 // the move number is mapped back from the end. With 60 entries, move 1 maps to
                 // index 59 and move 60 maps to index 0. A move number above Count gives a negative
