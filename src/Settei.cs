@@ -45,12 +45,12 @@ namespace edaxGUI
         ///<summary>
         /// 定石使用強度を保存する
         /// </summary>
-        public static void setBookLevel(string depth)
+        public static void setBookLevel(string bookLevel)
         {
             string dirPath = Directory.GetCurrentDirectory();
             // Passing null as the value deletes the key, following WritePrivateProfileString
             // rules. The API return value is ignored, so failed writes go unnoticed.
-            WritePrivateProfileString("GameLevel", "bookLevel", depth, dirPath + "\\setting.ini");
+            WritePrivateProfileString("GameLevel", "bookLevel", bookLevel, dirPath + "\\setting.ini");
         }
 
         ///<summary>

@@ -338,7 +338,7 @@ namespace edaxGUI
             //起動直後にレベルを設定
             edaxProcess.setLevel(level, p);
             //読みの深さを設定
-            edaxProcess.setBookLevel(depth, p);
+            edaxProcess.setBookDepth(depth, p);
 
             //起動直後の盤面を出力する
             showBoard();
@@ -1686,7 +1686,7 @@ namespace edaxGUI
                 depth = "40";
             }
             Settei.setDepth(depth);
-            edaxProcess.setBookLevel(depth, p);
+            edaxProcess.setBookDepth(depth, p);
 
         }
 
@@ -1754,7 +1754,7 @@ namespace edaxGUI
             Settei.setBookLevel(sBookLevel);
             // Like the load code, this sends depth rather than sBookLevel to the engine.
             // sBookLevel is only saved.
-            edaxProcess.setBookLevel(depth, p);
+            edaxProcess.setBookDepth(depth, p);
 
         }
 

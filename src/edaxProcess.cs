@@ -724,8 +724,8 @@ namespace edaxGUI {
             p.StandardInput.WriteLine("quit");
         }
 
-        public static void setBookLevel(string level, Process p) {
-            p.StandardInput.WriteLine("book depth " + level);
+        public static void setBookDepth(string depth, Process p) {
+            p.StandardInput.WriteLine("book depth " + depth);
         }
 
         public static void setVerbose(string verbose, Process p) {
