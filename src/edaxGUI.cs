@@ -632,18 +632,17 @@ namespace edaxGUI
         {
 
             bool flg = false;
-            String sPutPoint = putPoint;
 
             // The label text is "x,y". Character 0 is the column and character 2 the row, and
             // putStone takes row first. Clicking column 5, row 4 calls putStone(4, 5, turn) and
             // appends "54" to kifu.
-            flg = board.putStone((Convert.ToInt32(sPutPoint.Substring(2, 1))), (Convert.ToInt32(sPutPoint.Substring(0, 1))), turn);
+            flg = board.putStone((Convert.ToInt32(putPoint.Substring(2, 1))), (Convert.ToInt32(putPoint.Substring(0, 1))), turn);
 
             if (flg)
             {
                 // kifu keeps the column digit before the row digit. Every replay loop reads the
                 // pairs in that order.
-                kifu = kifu + sPutPoint.Substring(0, 1) + sPutPoint.Substring(2, 1);
+                kifu = kifu + putPoint.Substring(0, 1) + putPoint.Substring(2, 1);
                 turn = turn * -1;
                 // After a legal move, if the opponent has no move the turn passes back. If neither
                 // side can move, turn is set to TURN_NON, which matches neither colour.
