@@ -26,14 +26,14 @@ namespace edaxGUI
         private void Analyzer_Load(object sender, EventArgs e)
         {
             int index = 0;
-            Series serPerfect = new Series();
-            serPerfect.ChartType = SeriesChartType.Line;
-            serPerfect.Font = new System.Drawing.Font("Microsoft PhagsPa", 8F);
-            serPerfect.IsVisibleInLegend = false;
-            serPerfect.IsXValueIndexed = false;
-            serPerfect.Color = Color.Red;
-            serPerfect.MarkerStyle = MarkerStyle.Square;
-            serPerfect.YValueType = ChartValueType.Int32;
+            Series serAll = new Series();
+            serAll.ChartType = SeriesChartType.Line;
+            serAll.Font = new System.Drawing.Font("Microsoft PhagsPa", 8F);
+            serAll.IsVisibleInLegend = false;
+            serAll.IsXValueIndexed = false;
+            serAll.Color = Color.Red;
+            serAll.MarkerStyle = MarkerStyle.Square;
+            serAll.YValueType = ChartValueType.Int32;
             //red
             Series serBook = new Series();
             serBook.ChartType = SeriesChartType.Line;
@@ -44,14 +44,14 @@ namespace edaxGUI
             serBook.MarkerStyle = MarkerStyle.Square;
             serBook.YValueType = ChartValueType.Int32;
             //blue
-            Series serBest = new Series();
-            serBest.ChartType = SeriesChartType.Line;
-            serBest.Font = new System.Drawing.Font("Microsoft PhagsPa", 8F);
-            serBest.IsVisibleInLegend = false;
-            serBest.IsXValueIndexed = false;
-            serBest.Color = Color.Magenta;
-            serBest.MarkerStyle = MarkerStyle.Square;
-            serBest.YValueType = ChartValueType.Int32;
+            Series serPerfect = new Series();
+            serPerfect.ChartType = SeriesChartType.Line;
+            serPerfect.Font = new System.Drawing.Font("Microsoft PhagsPa", 8F);
+            serPerfect.IsVisibleInLegend = false;
+            serPerfect.IsXValueIndexed = false;
+            serPerfect.Color = Color.Magenta;
+            serPerfect.MarkerStyle = MarkerStyle.Square;
+            serPerfect.YValueType = ChartValueType.Int32;
             // Walks backwards; with 3 entries, iAnalyze[2] is plotted at x=0 and iAnalyze[0] at
             // x=2.
             for(int i=iAnalyze.Count-1;i>=0;i--)
@@ -60,7 +60,7 @@ namespace edaxGUI
                 // entries with any other flag appear only on the red line.
                 if (iAnalyze[i].bookOrPerfect == EdaxConst.PERFECT)
                 {
-                    serBest.Points.AddXY(index, iAnalyze[i].value);
+                    serPerfect.Points.AddXY(index, iAnalyze[i].value);
                 }
                 else if(iAnalyze[i].bookOrPerfect==EdaxConst.BOOK)
                 {
@@ -68,14 +68,14 @@ namespace edaxGUI
                 }
                 // Every entry is added here, so the red line has no gaps and the other two overlay
                 // it at the same x.
-                serPerfect.Points.AddXY(index, iAnalyze[i].value);
+                serAll.Points.AddXY(index, iAnalyze[i].value);
                 index++;
             }
             // Series added later are drawn over earlier ones, so book and solved points sit on top
             // of the red line.
-            chartAnalyze.Series.Add(serPerfect);
+            chartAnalyze.Series.Add(serAll);
             chartAnalyze.Series.Add(serBook);
-            chartAnalyze.Series.Add(serBest);
+            chartAnalyze.Series.Add(serPerfect);
         }
     }
 }
