@@ -317,7 +317,6 @@ namespace edaxGUI
 
                 //棋譜情報格納↓
                 idx = 0;
-                List<int> idxAllList = new List<int>();
                 StringBuilder kifu = new StringBuilder("");
 
                 //初期化
