@@ -210,12 +210,12 @@ namespace edaxGUI {
 				item.SubItems.Add(vo.iChance.ToString());
 				item.SubItems.Add(vo.xUmu);
 				if (turn == EdaxConst.TURN_BLACK) {
-					item.SubItems.Add("黒");
+					item.SubItems.Add(EdaxConst.STURN_BLACK);
 					blackChance += vo.iChance;
 					seriesBlack.Points.AddXY(i + 1, vo.iChance);
 					tBlack++;
 				} else {
-					item.SubItems.Add("白");
+					item.SubItems.Add(EdaxConst.STURN_WHITE);
 					whiteChance += vo.iChance;
 					seriesWhite.Points.AddXY(i + 1, vo.iChance);
 					tWhite++;
@@ -247,13 +247,13 @@ namespace edaxGUI {
 				item.SubItems.Add(vo.iChance.ToString());
 				item.SubItems.Add(vo.xUmu);
 				if (turn == EdaxConst.TURN_BLACK) {
-					item.SubItems.Add("黒");
+					item.SubItems.Add(EdaxConst.STURN_BLACK);
 					blackChance += vo.iChance;
 					blackChanceAft += vo.iChance;
 					seriesBlack.Points.AddXY(maxTurn + 1, vo.iChance);
 					tBlack++;
 				} else {
-					item.SubItems.Add("白");
+					item.SubItems.Add(EdaxConst.STURN_WHITE);
 					whiteChance += vo.iChance;
 					whiteChanceAft += vo.iChance;
 					seriesWhite.Points.AddXY(maxTurn + 1, vo.iChance);

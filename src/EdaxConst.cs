@@ -19,7 +19,7 @@ namespace edaxGUI
         public const int PERFECT = 1;
         public const int BOOK = 2;
 
-        // The colour column of the analysis list.
+        // The colour column of the analysis lists (main window and AnalyzeEX).
         public const string STURN_BLACK = "黒";
         public const string STURN_WHITE = "白";
 
